@@ -1,0 +1,68 @@
+using System.Collections;
+
+namespace Genea.ImExport.ArrayList
+{
+	/// <summary>
+	/// Der Exporter speichert die Objekte in der ArrayList
+	/// </summary>
+	public class ObjektArrayListExporter : ObjektExporter
+	{
+		private System.Collections.ArrayList objekte;
+
+		public ObjektArrayListExporter( System.Collections.ArrayList Objekte  )
+		{
+			// The list is shared by reference, so adds and removes are seen by everyone holding
+			// it. A null list makes QuelleIstVerfuegbar false.
+			this.objekte = Objekte;
+		}
+
+		/// <summary>
+		/// Löscht das gegebene Objekt aus der ArrayList.
+		/// </summary>
+		public override void ObjektLoeschen( ISpeicherbar O )
+		{
+			foreach ( ISpeicherbar spb in objekte )
+			{
+				if ( spb.Id == O.Id )
+				{
+					// Only the first match by Id is removed. The break must follow immediately,
+					// because continuing the foreach after Remove would throw
+					// InvalidOperationException.
+					objekte.Remove(spb);
+					break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Methode besorgt das Speichern eines Objekts in die ArrayList.
+		/// </summary>
+		public override long ObjektSpeichern( ISpeicherbar O )
+		{
+			// Falls die ID des gegebenen ISpeicherbar bereits in der ArrayList
+			// gefunden wird, ist das bereits gespeichert, somit kann eine
+			// erneute Speicheroperation unterbleiben:
+			foreach ( ISpeicherbar spb in objekte )
+			{
+				if ( spb.Id == O.Id )
+					return (0);
+			}
+
+			// Returns 0 when the Id is already present, without replacing the stored entry.
+			this.objekte.Add( O );
+
+			return (1);
+		}
+
+		/// <summary>
+		/// Diese Quelle ist verfügbar, wenn die objekte-Referenz nicht null ist.
+		/// </summary>
+		public override bool QuelleIstVerfuegbar
+		{
+			get
+			{
+				return (null != this.objekte);
+			}
+		}
+	}
+}

@@ -1,0 +1,279 @@
+using System;
+using System.Collections;
+using System.Data;
+using Microsoft.Data.Odbc;
+using Genea.ImExport.Hashtable;
+
+namespace Genea.ImExport.Datenbank
+{
+    /// <summary>
+    /// Loads people from personen, consulting the shared object table first.
+    /// </summary>
+    public class PersonDatenbankImporter : ObjektDatenbankImporter
+    {
+        public PersonDatenbankImporter ( OdbcConnection Verbindung, System.Collections.Hashtable Personen ) : base ( Verbindung, Personen ) { }
+
+        #region RedIDD
+
+        /// <summary>
+        /// Finds people matching every set field of the template; empty strings, unknown dates,
+        /// unknown places and unknown persons are wildcards.
+        /// </summary>
+        public override ArrayList LadeAehnlicheObjekte ( ISpeicherbar P )
+        {
+            Person Vorlage = P as Person;
+            if ( Vorlage == null )
+                throw new ArgumentException ( "1. Parameter muss vom Typ Genea.Person sein" );
+
+            System.Collections.Hashtable HashtableErgebnis = new System.Collections.Hashtable ();
+
+            ObjektHashtableImporter HashtableImporter = new ObjektHashtableImporter ( objekte );
+            foreach ( Person p in HashtableImporter.LadeAehnlicheObjekte ( Vorlage ) )
+                HashtableErgebnis.Add ( p.Id, p );
+            
+            #region SQL-Befehl
+
+            ArrayList Parameter = new ArrayList ();
+            // heiraten is joined only when the template has marriages, since only those criteria
+            // refer to it.
+            String SQLBefehl = "SELECT person.id FROM personen person" +
+                               ( Vorlage.Heiraten.Count > 0 ? ", heiraten " : "" ) +
+                               " WHERE ";
+            if ( Vorlage.Beruf != "" )
+            {
+                SQLBefehl += " person.beruf = ? AND ";
+                Parameter.Add ( Vorlage.Beruf );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( !Vorlage.Geburtsdatum.Equals(Datum.UnbekanntesDatum) )
+            {
+                SQLBefehl += " person.geburtsdatum = ? AND ";
+                Parameter.Add ( Vorlage.Geburtsdatum.ToDBString () );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( !Vorlage.Geburtsadresse.Ort.Equals ( Ort.UnbekannterOrt ) )
+            {
+                SQLBefehl += " person.geburtsort_id = ? AND ";
+                Parameter.Add ( Vorlage.Geburtsadresse.Ort.PLZ );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Geburtsadresse.Anschrift != "" )
+            {
+                SQLBefehl += " person.geburtsanschrift = ? AND ";
+                Parameter.Add ( Vorlage.Geburtsadresse.Anschrift );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Geschlecht != Geschlecht.Unbekannt )
+            {
+                SQLBefehl += " person.geschlecht = ? AND ";
+                Parameter.Add ( Vorlage.Geschlecht.ToDBString () );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            // The person's sex decides whether they are the groom or the bride in the join.
+            if ( Vorlage.Heiraten.Count > 0 )
+            {
+                if ( Vorlage.Geschlecht == Geschlecht.Maennlich )
+                {
+                    SQLBefehl += " heiraten.braeutigam_id = person.id ";
+                    foreach ( Heirat h in Vorlage.Heiraten )
+                    {
+                        // All spouse conditions apply to the same joined row, so with two or more
+                        // marriages, distinct spouse ids cannot all match and the query returns no
+                        // database rows.
+                        SQLBefehl += " AND heiraten.braut_id = ?";
+                        Parameter.Add ( h.Braut.Id );
+                    }
+                }
+                else if ( Vorlage.Geschlecht == Geschlecht.Weiblich )
+                {
+                    SQLBefehl += " heiraten.braut_id = person.id ";
+                    foreach ( Heirat h in Vorlage.Heiraten )
+                    {
+                        SQLBefehl += " AND heiraten.braeutigam_id = ?";
+                        Parameter.Add ( h.Braeutigam.Id );
+                    }
+                }
+                else
+                    throw new ArgumentException ( "Heiraten können nur bei Personen berücksichtigt werden, bei denen das Geschlecht gesetzt ist" );
+                // Both branches end without AND, so it is appended here to keep the chain going.
+                SQLBefehl += " AND ";
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Kinder.Count > 0 )
+                throw new NotImplementedException ( "Kinder können noch nicht abgefragt werden" );
+            // Reached only when there are no children; this adds a neutral condition.
+            SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Mutter != Person.UnbekanntePerson )
+            {
+                SQLBefehl += " person.mutter_id = ? AND ";
+                Parameter.Add ( Vorlage.Mutter.Id );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            // Nachname itself is never filtered; only NachnameBeiGeburt maps to the nachname
+            // column.
+            if ( Vorlage.Nachname == "" )
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.NachnameBeiGeburt != "" )
+            {
+                SQLBefehl += " person.nachname = ? AND ";
+                Parameter.Add ( Vorlage.NachnameBeiGeburt );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+            
+            if ( !Vorlage.Sterbedatum.Equals ( Datum.UnbekanntesDatum ) )
+            {
+                SQLBefehl += " person.sterbedatum = ? AND ";
+                Parameter.Add ( Vorlage.Sterbedatum.ToDBString () );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( !Vorlage.Taufdatum.Equals ( Datum.UnbekanntesDatum ) )
+            {
+                SQLBefehl += " person.taufdatum = ? AND ";
+                Parameter.Add ( Vorlage.Taufdatum.ToDBString () );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+            
+            if ( Vorlage.Vater != Person.UnbekanntePerson )
+            {
+                SQLBefehl += " person.vater_id = ? AND ";
+                Parameter.Add ( Vorlage.Vater.Id );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Vorname != "" )
+            {
+                SQLBefehl += " person.vorname = ? AND ";
+                Parameter.Add ( Vorlage.Vorname );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( !Vorlage.Wohnadresse.Ort.Equals ( Ort.UnbekannterOrt ) )
+            {
+                SQLBefehl += " person.wohnort_id = ? AND ";
+                Parameter.Add ( Vorlage.Wohnadresse.Ort.PLZ );
+            }
+            else
+                SQLBefehl += " 1 AND ";
+
+            if ( Vorlage.Wohnadresse.Anschrift != "" )
+            {
+                // This is the last fragment, so it carries no trailing AND.
+                SQLBefehl += " person.wohnanschrift = ?";
+                Parameter.Add ( Vorlage.Wohnadresse.Anschrift );
+            }
+            else
+                SQLBefehl += " 1 ";
+            #endregion
+
+            Console.Out.WriteLine ( SQLBefehl );
+            OdbcCommand Kommando = new OdbcCommand ( SQLBefehl, DatenbankVerbindung );
+            foreach ( Object Wert in Parameter )
+                ParameterAnhaengen ( Kommando, Wert );
+            OdbcDataReader Reader = Kommando.ExecuteReader ();
+
+            ObjektHashtableExporter HashtableExporter = new ObjektHashtableExporter ( objekte );
+
+            // All ids are read and the reader closed before any Person is constructed.
+            ArrayList existierendeIDs = new ArrayList ();
+            while ( Reader.Read () )
+                existierendeIDs.Add ( Reader.GetInt64 ( 0 ) );
+
+            Reader.Close ();
+            foreach ( long id in existierendeIDs )
+            {
+                // Cached people were already added from the cache, so skipping them avoids a
+                // duplicate key.
+                if ( !HashtableImporter.ZeileExistiert ( id ) )
+                {
+                    Person p = new Person ( id, ImExporterSet );
+                    HashtableErgebnis.Add ( id, p );
+                    HashtableExporter.ObjektSpeichern ( p );
+                }
+            }
+            ArrayList Ergebnis = new ArrayList ( HashtableErgebnis.Values );
+
+            return Ergebnis;
+        }
+
+        #endregion
+
+        public override ISpeicherbar LadeObjekt ( Int64 Id )
+        {
+            // Id 0 is the unknown person, matching the 0 written for missing parents.
+            if ( Id == 0 )
+                return Person.UnbekanntePerson;
+
+            Hashtable.ObjektHashtableImporter hashtableImporter = new Hashtable.ObjektHashtableImporter ( objekte );
+            ISpeicherbar ersterVersuch = hashtableImporter.LadeObjekt ( Id );
+            if ( ersterVersuch != null )
+                return ersterVersuch;
+
+            // The column order here differs from the insert (taufdatum comes sixth), so the reader
+            // indexes below follow this list.
+            String SQLBefehl = "SELECT vater_id, mutter_id, vorname, nachname, geschlecht, geburtsdatum, taufdatum, " +
+                               "geburtsort_id, geburtsanschrift, sterbedatum, wohnort_id, wohnanschrift, beruf " +
+                               "FROM personen WHERE id = ?;";
+
+            OdbcCommand Kommando = new OdbcCommand ( SQLBefehl, DatenbankVerbindung );
+            ParameterAnhaengen ( Kommando, Id );
+            OdbcDataReader Reader = Kommando.ExecuteReader ();
+
+            if ( Reader.Read () )
+            {
+                Person ergebnis = new Person ( Reader.GetInt64 ( 0 ), Reader.GetInt64 ( 1 ) );
+                ergebnis.Vorname = Reader.GetString ( 2 );
+                ergebnis.NachnameBeiGeburt = Reader.GetString ( 3 );
+                ergebnis.Geschlecht = Reader.GetString ( 4 );
+                ergebnis.Geburtsdatum = Reader.GetString ( 5 );
+                ergebnis.Taufdatum = Reader.GetString ( 6 );
+                // Only PLZ is set on these places, and the name is not loaded; GetInt32 requires
+                // the id columns to fit in 32 bits.
+                Ort geburtsort = new Ort ();
+                geburtsort.PLZ = Reader.GetInt32 ( 7 );
+                ergebnis.Geburtsadresse = new Adresse ( geburtsort, Reader.GetString ( 8 ) );
+                ergebnis.Sterbedatum = Reader.GetString ( 9 );
+                Ort wohnort = new Ort ();
+                wohnort.PLZ = Reader.GetInt32 ( 10 );
+                ergebnis.Wohnadresse = new Adresse ( wohnort, Reader.GetString ( 11 ) );
+                ergebnis.Beruf = Reader.GetString ( 12 );
+                Reader.Close ();
+
+                ergebnis.ImExporterSet = ImExporterSet;
+                return ergebnis;
+            }
+            else
+            {
+                Reader.Close ();
+                // An id with no row yields the unknown person rather than null.
+                return Person.UnbekanntePerson;
+            }
+        }
+
+        private static void ParameterAnhaengen ( OdbcCommand Kommando, Object Wert )
+        {
+            Kommando.Parameters.Add ( new OdbcParameter ( "", Wert != null ? Wert : "" ) );
+        }
+    }
+}

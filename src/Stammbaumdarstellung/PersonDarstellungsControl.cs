@@ -1,0 +1,241 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Genea.ImExport;
+
+namespace Genea.Stammbaumdarstellung
+{
+    public class PersonDarstellungsControl : System.Windows.Forms.UserControl
+    {
+        private System.Windows.Forms.Label labelName;
+        private System.Windows.Forms.Label labelAlter;
+        private System.Windows.Forms.ContextMenu contextMenu;
+        private System.Windows.Forms.MenuItem menuItemBearbeiten;
+        private System.Windows.Forms.MenuItem menuItemEntfernen;
+        private System.Windows.Forms.MenuItem menuItemBeziehungen;
+        private System.Windows.Forms.MenuItem menuItemBeziehungenKindHinzufuegen;
+        private System.Windows.Forms.MenuItem menuItemBeziehungenVaterFestlegen;
+        private System.Windows.Forms.MenuItem menuItemBeziehungenMutterFestlegen;
+        private System.Windows.Forms.MenuItem menuItemBeziehungenPartnerHinzufuegen;
+
+        private Person person;
+        private ImExporterSet imExporterSet;
+
+        private System.ComponentModel.Container components = null;
+
+        public PersonDarstellungsControl()
+        {
+            InitializeComponent();
+        }
+
+        public PersonDarstellungsControl(Person P)
+        {
+            InitializeComponent();
+            this.Person = P;
+        }
+
+        /// <summary>
+        /// The setter reads person.Name without a null check, so the value must not be null.
+        /// </summary>
+        public Person Person
+        {
+            get
+            {
+                return person;
+            }
+
+            set
+            {
+                person = value;
+                labelName.Text = person.Name;
+                labelAlter.Text = person.Alter.ToString();
+            }
+        }
+
+        //sollte noch nach der Initialisierung gesetzt werden (dependency injection, Setter)
+        public ImExporterSet ImExporterSet
+        {
+            get
+            {
+                return imExporterSet;
+            }
+
+            set
+            {
+                imExporterSet = value;
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Vom Komponenten-Designer generierter Code
+        /// <summary>
+        /// Erforderliche Methode für die Designerunterstützung. 
+        /// Der Inhalt der Methode darf nicht mit dem Code-Editor geändert werden.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.labelName = new System.Windows.Forms.Label();
+            this.labelAlter = new System.Windows.Forms.Label();
+            this.contextMenu = new System.Windows.Forms.ContextMenu();
+            this.menuItemBearbeiten = new System.Windows.Forms.MenuItem();
+            this.menuItemEntfernen = new System.Windows.Forms.MenuItem();
+            this.menuItemBeziehungen = new System.Windows.Forms.MenuItem();
+            this.menuItemBeziehungenKindHinzufuegen = new System.Windows.Forms.MenuItem();
+            this.menuItemBeziehungenVaterFestlegen = new System.Windows.Forms.MenuItem();
+            this.menuItemBeziehungenMutterFestlegen = new System.Windows.Forms.MenuItem();
+            this.menuItemBeziehungenPartnerHinzufuegen = new System.Windows.Forms.MenuItem();
+            this.SuspendLayout();
+            // 
+            // labelName
+            // 
+            this.labelName.Dock = System.Windows.Forms.DockStyle.Top;
+            this.labelName.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+            this.labelName.Location = new System.Drawing.Point(0, 0);
+            this.labelName.Name = "labelName";
+            this.labelName.Size = new System.Drawing.Size(224, 32);
+            this.labelName.TabIndex = 0;
+            this.labelName.Text = "Vorname Name (geb. Name)";
+            this.labelName.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // labelAlter
+            // 
+            this.labelAlter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.labelAlter.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+            this.labelAlter.Location = new System.Drawing.Point(0, 32);
+            this.labelAlter.Name = "labelAlter";
+            this.labelAlter.Size = new System.Drawing.Size(224, 24);
+            this.labelAlter.TabIndex = 1;
+            this.labelAlter.Text = "1.2.345 - 1.2.456";
+            this.labelAlter.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+            // 
+            // contextMenu
+            // 
+            this.contextMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																						 this.menuItemBearbeiten,
+																						 this.menuItemEntfernen,
+																						 this.menuItemBeziehungen});
+            // 
+            // menuItemBearbeiten
+            // 
+            this.menuItemBearbeiten.Index = 0;
+            this.menuItemBearbeiten.Text = "Personendaten ändern...";
+            this.menuItemBearbeiten.Click += new System.EventHandler(this.menuItemBearbeiten_Click);
+            // 
+            // menuItemEntfernen
+            // 
+            this.menuItemEntfernen.Index = 1;
+            this.menuItemEntfernen.Text = "Aus Stammbaum entfernen...";
+            // 
+            // menuItemBeziehungen
+            // 
+            this.menuItemBeziehungen.Index = 2;
+            this.menuItemBeziehungen.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																								 this.menuItemBeziehungenKindHinzufuegen,
+																								 this.menuItemBeziehungenVaterFestlegen,
+																								 this.menuItemBeziehungenMutterFestlegen,
+																								 this.menuItemBeziehungenPartnerHinzufuegen});
+            this.menuItemBeziehungen.Text = "Beziehungen bearbeiten";
+            // 
+            // menuItemBeziehungenKindHinzufuegen
+            // 
+            this.menuItemBeziehungenKindHinzufuegen.Index = 0;
+            this.menuItemBeziehungenKindHinzufuegen.Text = "Kind hinzufügen...";
+            this.menuItemBeziehungenKindHinzufuegen.Click += new System.EventHandler(this.menuItemBeziehungenKindHinzufuegen_Click);
+            // 
+            // menuItemBeziehungenVaterFestlegen
+            // 
+            this.menuItemBeziehungenVaterFestlegen.Index = 1;
+            this.menuItemBeziehungenVaterFestlegen.Text = "Vater festlegen...";
+            // 
+            // menuItemBeziehungenMutterFestlegen
+            // 
+            this.menuItemBeziehungenMutterFestlegen.Index = 2;
+            this.menuItemBeziehungenMutterFestlegen.Text = "Mutter festlegen...";
+            // 
+            // menuItemBeziehungenPartnerHinzufuegen
+            // 
+            this.menuItemBeziehungenPartnerHinzufuegen.Index = 3;
+            this.menuItemBeziehungenPartnerHinzufuegen.Text = "Partner hinzufügen...";
+            // 
+            // PersonDarstellungsControl
+            // 
+            this.Controls.Add(this.labelAlter);
+            this.Controls.Add(this.labelName);
+            this.Name = "PersonDarstellungsControl";
+            this.Size = new System.Drawing.Size(224, 144);
+            this.ResumeLayout(false);
+
+        }
+        #endregion
+
+        private void menuItemBearbeiten_Click(object sender, System.EventArgs e)
+        {
+            Eingabe.PersonBearbeitenDialog dialog = new Eingabe.PersonBearbeitenDialog(person);
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                //PersonInformationsquelle muss dafür sorgen, dass alle Änderungen berücksichtigt werden
+                person.Beruf = dialog.Beruf;
+                person.Geburtsadresse = dialog.Geburtsadresse;
+                person.Geburtsdatum = dialog.Geburtsdatum;
+                person.Geschlecht = dialog.Geschlecht;
+                person.Heiraten = dialog.Heiraten;
+                person.Mutter = dialog.Mutter;
+                person.NachnameBeiGeburt = dialog.NachnameBeiGeburt;
+                person.Sterbedatum = dialog.Sterbedatum;
+                person.Taufdatum = dialog.Taufdatum;
+                person.Vater = dialog.Vater;
+                person.Vorname = dialog.Vorname;
+                person.Wohnadresse = dialog.Wohnadresse;
+            }
+            // Speichern runs even when the dialog is cancelled, so the unchanged person is saved
+            // too.
+            person.Speichern();
+        }
+
+        /// <summary>
+        /// Opens a selection dialog for the new child, with dates and surname taken from this
+        /// person.
+        /// </summary>
+        private void menuItemBeziehungenKindHinzufuegen_Click(object sender, System.EventArgs e)
+        {
+            Eingabe.PersonAuswahlDialog dialog = new Eingabe.PersonAuswahlDialog(this.ImExporterSet);
+            // The suggested birth year is this person's birth year plus 23, e.g. 1900 gives 1923.
+            dialog.GeburtsDatum = new Datum(person.Geburtsdatum.Jahr + 23);
+            dialog.ImExporterSet = person.ImExporterSet;
+            dialog.Nachname = person.Nachname;
+            // The child's birth surname is taken from this person's current surname, not from
+            // NachnameBeiGeburt.
+            dialog.NachnameBeiGeburt = person.Nachname;
+            // Only the year of this person's baptism date is carried over to the child.
+            dialog.Taufdatum = new Datum(person.Taufdatum.Jahr);
+
+            if (dialog.ShowDialog() == DialogResult.OK)
+            {
+                Person newPerson = dialog.Person;
+                // Only male or female persons become the child's father or mother; any other value
+                // links no parent, and the child is still saved and added.
+                if (person.Geschlecht == Geschlecht.Maennlich)
+                    newPerson.Vater = person;
+                else if (person.Geschlecht == Geschlecht.Weiblich)
+                    newPerson.Mutter = person;
+                // The child is saved before it is added to Kinder, so the list gets an already
+                // saved person.
+                newPerson.Speichern();
+                person.Kinder.Add(newPerson);
+            }
+        }
+
+    }
+}
