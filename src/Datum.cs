@@ -141,9 +141,9 @@ namespace Genea{
 		}
 
 		/// <summary>
-		/// Konvertiert explizit Strings ins Datum.
+		/// Konvertiert Strings implizit ins Datum.
 		/// </summary>
-		public static explicit operator Datum(String D){
+		public static implicit operator Datum(String D){
 			return new Datum(D);
 		}
 

@@ -1,6 +1,6 @@
 using System;
 using System.Data.OleDb;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Windows.Forms;
 
 namespace Genea

@@ -75,7 +75,7 @@ namespace Genea
 		/// Only the exact database strings of male and female map to those values. Any other
 		/// string, including an empty one, gives Unbekannt. A null string throws.
 		/// </summary>
-		public static explicit operator Geschlecht(string Str)
+		public static implicit operator Geschlecht(string Str)
 		{
 			if (Str.Equals(Maennlich.ToDBString()))
 				return Maennlich;

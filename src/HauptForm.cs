@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.IO;
 using System.Xml.Serialization;
 using System.Data.Common;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using Genea.ImExport;
 
-namespace Genea
+namespace Genea.Eingabe
 {
 	/// <summary>
 	/// Klasse OrtControl:
@@ -247,4 +247,4 @@ namespace Genea
 			this.textBoxName.Text = "";
 		}
 	} // Ende class OrtControl
-} // Ende namespace Genea
+} // Ende namespace Genea.Eingabe

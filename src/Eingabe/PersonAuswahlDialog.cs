@@ -17,7 +17,7 @@ namespace Genea.Eingabe
 		private System.Windows.Forms.Label labelTag;
 		private System.Windows.Forms.Label labelMonat;
 		private System.Windows.Forms.Label labelJahr;
-		private Genea.GetrimmteAlphaTextBox textBoxBeruf;
+		private Genea.Eingabe.GetrimmteAlphaTextBox textBoxBeruf;
 		private System.Windows.Forms.Label labelBeruf;
 		private Genea.Eingabe.NameTextBox textBoxVorname;
 		private System.Windows.Forms.Label labelVorname;
@@ -368,7 +368,7 @@ namespace Genea.Eingabe
 			this.labelTag = new System.Windows.Forms.Label();
 			this.labelMonat = new System.Windows.Forms.Label();
 			this.labelJahr = new System.Windows.Forms.Label();
-			this.textBoxBeruf = new Genea.GetrimmteAlphaTextBox();
+			this.textBoxBeruf = new Genea.Eingabe.GetrimmteAlphaTextBox();
 			this.labelBeruf = new System.Windows.Forms.Label();
 			this.textBoxVorname = new Genea.Eingabe.NameTextBox();
 			this.labelVorname = new System.Windows.Forms.Label();

@@ -3,6 +3,11 @@ using System;
 namespace Genea.Eingabe
 {
 	/// <summary>
+	/// Handler signature for selection events raised by the person control.
+	/// </summary>
+	public delegate void PersonControlAuswahlEvent(object sender, PersonControlAuswahlEventArgs e);
+
+	/// <summary>
 	/// Diese Klasse enthält alle Informationen, die bei der Auswahl einer Person 
 	/// (im Eingabe.PersonControl) erzeugt werden.
 	/// </summary>

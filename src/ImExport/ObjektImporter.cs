@@ -19,7 +19,7 @@ namespace Genea.ImExport
 		/// Dabei wird als Implementierung nur in Datenbank- und Datei-Ebene gesucht; 
 		/// der Hashtable-Import sucht dagegen nur im Referenzspeicher.
 		/// </summary>
-		public abstract ArrayList LadeAehnlicheObjekte( ISpeicherbar O );
+		public abstract System.Collections.ArrayList LadeAehnlicheObjekte( ISpeicherbar O );
 
 		/// <summary>
 		/// Sucht nach einem Genea-Objekt mit der gegebenen Id, erstellt das Objekt und 

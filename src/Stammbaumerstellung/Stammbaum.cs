@@ -1,4 +1,3 @@
-using Genea.Reporting;
 using Genea.ImExport;
 namespace Genea.Stammbaumerstellung
 {
@@ -101,6 +100,12 @@ namespace Genea.Stammbaumerstellung
 			// Without an exporter, Speichern does nothing and raises no error.
 			if (exporter!=null)
 				exporter.ObjektSpeichern(this);
+		}
+
+		public void Loeschen()
+		{
+			if (exporter!=null)
+				exporter.ObjektLoeschen(this);
 		}
 
 		public StammbaumTraversion Traversion

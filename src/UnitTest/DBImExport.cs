@@ -2,7 +2,7 @@ using System;
 using NUnit;
 using NUnit.Framework;
 using Genea;
-using Genea.ImExport.Odbc;
+using Genea.ImExport.Datenbank;
 using Genea.ImExport;
 
 namespace Genea.UnitTest{
@@ -89,7 +89,7 @@ namespace Genea.UnitTest{
 			set.TesteHeiratDB();
 			set.Aufraeumen();
 		}
-		[TestFixtureTearDown]
+		[OneTimeTearDown]
 		public void Aufraeumen(){
 			System.Windows.Forms.Application.Exit();
 		}

@@ -25,7 +25,7 @@ namespace Genea.UnitTest{
 		Person person = null;
 
 		#region Tests
-		[TestFixtureSetUp]
+		[OneTimeSetUp]
 		[Category("gedcom")]
 		public void Testvorbereitung(){
 			//Initialisieren des Exporters

@@ -2,7 +2,7 @@ using System;
 using NUnit;
 using NUnit.Framework;
 using Genea;
-using Genea.ImExport.Odbc;
+using Genea.ImExport.Datenbank;
 using Genea.ImExport;
 using Genea.Stammbaumerstellung;
 

@@ -1,10 +1,11 @@
 using System;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Collections;
 
 namespace Genea.ImExport.Datenbank
 {
+	using Hashtable = System.Collections.Hashtable;
 	/// <summary>
 	/// Der HeiratDatenbankExporter ...
 	/// </summary>

@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 namespace Genea.ImExport.Datenbank
 {
+	using ArrayList = System.Collections.ArrayList;
     /// <summary>
     /// Loads marriages from the heiraten table, checking the shared object table first so each id
     /// maps to one cached object.

@@ -1,9 +1,10 @@
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Collections;
 
 namespace Genea.ImExport.Datenbank
 {
+	using Hashtable = System.Collections.Hashtable;
 	/// <summary>
 	/// Der ObjektDatenbankExporter ist die allgemeine Klasse, die zum Exportieren nach 
 	/// einer mariaDB-Datenbank verwendet werden kann. Die konkreten Klassen für die

@@ -1,9 +1,10 @@
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using System.Collections;
 
 namespace Genea.ImExport.Datenbank
 {
+	using Hashtable = System.Collections.Hashtable;
 	/// <summary>
 	/// Die ObjektDatenbankImporter-Klasse liest aus der PGSQL-Datenbank
 	/// Personendaten und erstellt daraus Genea-Personen-Objekte.

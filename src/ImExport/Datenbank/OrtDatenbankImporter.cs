@@ -1,10 +1,11 @@
 using System;
 using System.Collections;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 namespace Genea.ImExport.Datenbank
 {
+	using ArrayList = System.Collections.ArrayList;
     /// <summary>
     /// Loads places from the orte table, using plz as the id.
     /// </summary>

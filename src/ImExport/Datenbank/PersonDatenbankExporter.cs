@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 
 namespace Genea.ImExport.Datenbank
 {

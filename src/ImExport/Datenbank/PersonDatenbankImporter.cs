@@ -1,11 +1,12 @@
 using System;
 using System.Collections;
 using System.Data;
-using Microsoft.Data.Odbc;
+using System.Data.Odbc;
 using Genea.ImExport.Hashtable;
 
 namespace Genea.ImExport.Datenbank
 {
+	using ArrayList = System.Collections.ArrayList;
     /// <summary>
     /// Loads people from personen, consulting the shared object table first.
     /// </summary>

@@ -18,6 +18,8 @@ namespace Genea.ImExport.Drucker
             return 0;
         }
 
+        public override void ObjektLoeschen ( ISpeicherbar O ) { }
+
         public override Boolean QuelleIstVerfuegbar
         {
             get { return true; }

@@ -8,14 +8,14 @@ namespace Genea.Eingabe
 	/// <summary>
 	/// Summary description for GetrimmteTextBox.
 	/// </summary>
-	public class GetrimmteTextBox : TextBox
+	public class GetrimmteAlphaTextBox : TextBox
 	{
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 		
-		public GetrimmteTextBox()
+		public GetrimmteAlphaTextBox()
 		{
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();

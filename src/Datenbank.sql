@@ -1,0 +1,32 @@
+-- Schema der Genea-Datenbank (MariaDB). Daten sind Texte der Form JJJJMMTT (Datum.ToDBString),
+-- Verweise auf nicht gespeicherte Personen und Orte sind 0.
+CREATE TABLE IF NOT EXISTS personen (
+	id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	vater_id BIGINT NOT NULL DEFAULT 0,
+	mutter_id BIGINT NOT NULL DEFAULT 0,
+	vorname VARCHAR(255) NOT NULL DEFAULT '',
+	nachname VARCHAR(255) NOT NULL DEFAULT '',
+	geschlecht VARCHAR(20) NOT NULL DEFAULT 'unbekannt',
+	geburtsdatum CHAR(8) NOT NULL DEFAULT '00000000',
+	geburtsort_id INT NOT NULL DEFAULT 0,
+	geburtsanschrift VARCHAR(255) NOT NULL DEFAULT '',
+	taufdatum CHAR(8) NOT NULL DEFAULT '00000000',
+	sterbedatum CHAR(8) NOT NULL DEFAULT '00000000',
+	wohnort_id INT NOT NULL DEFAULT 0,
+	wohnanschrift VARCHAR(255) NOT NULL DEFAULT '',
+	beruf VARCHAR(255) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS heiraten (
+	id BIGINT NOT NULL AUTO_INCREMENT PRIMARY KEY,
+	braut_id BIGINT NOT NULL DEFAULT 0,
+	braeutigam_id BIGINT NOT NULL DEFAULT 0,
+	datum CHAR(8) NOT NULL DEFAULT '00000000',
+	nachname_nach_heirat_braut VARCHAR(255) NOT NULL DEFAULT '',
+	nachname_nach_heirat_braeutigam VARCHAR(255) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
+
+CREATE TABLE IF NOT EXISTS orte (
+	plz INT NOT NULL PRIMARY KEY,
+	name VARCHAR(255) NOT NULL DEFAULT ''
+) DEFAULT CHARSET=utf8mb4;
