@@ -109,7 +109,7 @@ namespace Genea
 				// The person is loaded on first access and then cached. A later change to the id
 				// does not reload it.
 				if (braut == null)
-					braut = new Person(brautId, ImExporterSet);
+					braut = ImExporterSet.PersonImporter.LadeObjekt(brautId) as Person;
 				return braut;
 			}
 			set
@@ -128,7 +128,7 @@ namespace Genea
 			get
 			{
 				if (braeutigam == null)
-					braeutigam = new Person(braeutigamId, ImExporterSet);
+					braeutigam = ImExporterSet.PersonImporter.LadeObjekt(braeutigamId) as Person;
 				return braeutigam;
 			}
 			set

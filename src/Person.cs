@@ -22,9 +22,9 @@ namespace Genea
         /// </summary>
         private readonly long vaterId;
         private readonly long mutterId;
-        private string wohnAnschrift;
-        private string geburtsAnschrift;
-        private string beruf;
+        private string wohnAnschrift = "";
+        private string geburtsAnschrift = "";
+        private string beruf = "";
         private ImExporterSet imExporterSet;
 
         #endregion
@@ -86,14 +86,15 @@ namespace Genea
 
         /// <summary>
         /// Places are saved before the person, and marriages after it, so each stored record can
-        /// refer to an id that already exists.
+        /// refer to an id that already exists. Places go through the person's own exporter, since
+        /// a place entered in a dialog carries no ImExporterSet.
         /// </summary>
         public void Speichern()
         {
             if (ImExporterSet.OrtExporter != null)
             {
-                Geburtsadresse.Ort.Speichern();
-                Wohnadresse.Ort.Speichern();
+                ImExporterSet.OrtExporter.ObjektSpeichern(Geburtsadresse.Ort);
+                ImExporterSet.OrtExporter.ObjektSpeichern(Wohnadresse.Ort);
             }
 
             if(ImExporterSet.PersonExporter != null)
@@ -146,12 +147,12 @@ namespace Genea
 
         /// <summary>
         /// Queries marriages by example: a template with this person on their own side and
-        /// UnbekanntePerson on the other. A person of unknown sex gets an empty list without a
-        /// query.
+        /// UnbekanntePerson on the other. A person of unknown sex, or one not stored yet, gets an
+        /// empty list without a query.
         /// </summary>
         private void heiratsDatenLaden()
         {
-            if (ImExporterSet.HeiratImporter != null)
+            if (Id != 0 && ImExporterSet.HeiratImporter != null)
             {
                 Heirat h = new Heirat();
 
@@ -243,12 +244,13 @@ namespace Genea
             get
             {
                 // Reading Vater may run a store query and caches the result, so the first access
-                // can be slow or fail when the store is unavailable.
+                // can be slow or fail when the store is unavailable. The importer hands out one
+                // object per id, so siblings share the same father object.
                 if (vater == null)
                     if (vaterId != 0)
                         // Vater ist noch nicht bekannt, jedoch die vaterID,
                         // also werden die VaterDaten aus der Datenbank geholt
-                        Vater = new Person(vaterId, ImExporterSet);
+                        Vater = ImExporterSet.PersonImporter.LadeObjekt(vaterId) as Person;
                     else
                         // Vaterdaten sind unbekannt 
                         Vater = UnbekanntePerson;
@@ -268,7 +270,7 @@ namespace Genea
                     if (mutterId != 0)
                         // Mutter ist noch nicht bekannt, jedoch die mutterId, also
                         // werden die MutterDaten aus der Datenbank geholt
-                        Mutter = new Person(mutterId, ImExporterSet);
+                        Mutter = ImExporterSet.PersonImporter.LadeObjekt(mutterId) as Person;
                     else
                         // Mutterdaten sind unbekannt 
                         Mutter = UnbekanntePerson;
@@ -289,9 +291,9 @@ namespace Genea
 
                 // Only the mother's children are scanned, so a sibling recorded only under the
                 // father is not found. Parents are compared by reference.
-                foreach (DictionaryEntry Eintrag in Mutter.Kinder)
+                foreach (object Eintrag in Mutter.Kinder)
                 {
-                    aKind = Eintrag.Value as Person;
+                    aKind = Eintrag as Person;
                     if (aKind == null)
                         continue;
                     if (aKind.Vater == Vater && aKind != this)
@@ -313,17 +315,17 @@ namespace Genea
                 Person aKindDerMutter, aKindDesVaters;
 
                 // Kinder mit selber Mutter und anderem Vater suchen
-                foreach (DictionaryEntry Eintrag in Mutter.Kinder)
+                foreach (object Eintrag in Mutter.Kinder)
                 {
-                    aKindDerMutter = Eintrag.Value as Person;
+                    aKindDerMutter = Eintrag as Person;
                     if (aKindDerMutter.Vater != Vater)
                         Halbgeschwister.Add(aKindDerMutter);
                 }
 
                 // Kinder mit selbem Vater und anderer Mutter suchen
-                foreach (DictionaryEntry Eintrag in Vater.Kinder)
+                foreach (object Eintrag in Vater.Kinder)
                 {
-                    aKindDesVaters = Eintrag.Value as Person;
+                    aKindDesVaters = Eintrag as Person;
                     if (aKindDesVaters.Mutter != Mutter)
                         Halbgeschwister.Add(aKindDesVaters);
                 }
@@ -436,8 +438,8 @@ namespace Genea
 
         /// <summary>
         /// Children are loaded through a query-by-example person with this person set as father or
-        /// mother. The result is cached, except for a person of unknown sex, who gets a fresh empty
-        /// list on each read.
+        /// mother. The result is cached, except for a person of unknown sex or one not stored yet,
+        /// who gets a fresh empty list on each read.
         /// </summary>
         private ArrayList kinder = null;
         public ArrayList Kinder
@@ -446,6 +448,8 @@ namespace Genea
             {
                 if (kinder == null)
                 {
+                    if (Id == 0)
+                        return new ArrayList();
                     Person k = new Person();
                     k.ImExporterSet = ImExporterSet;
                     if (Geschlecht == Geschlecht.Maennlich)
@@ -491,8 +495,7 @@ namespace Genea
         }
 
         /// <summary>
-        /// Despite the name, this returns the marriage with the smallest Datum, and entries are
-        /// read as DictionaryEntry values.
+        /// Despite the name, this returns the marriage with the smallest Datum.
         /// </summary>
         private Heirat letzteHeirat
         {
@@ -503,11 +506,10 @@ namespace Genea
 
                 else
                 {
-                    Heirat frueheste = ((DictionaryEntry)this.Heiraten[0]).Value as Heirat;
+                    Heirat frueheste = this.Heiraten[0] as Heirat;
 
-                    foreach (DictionaryEntry Eintrag in Heiraten)
+                    foreach (Heirat h in Heiraten)
                     {
-                        Heirat h = Eintrag.Value as Heirat;
 
                         if (h.Datum < frueheste.Datum)
                             frueheste = h;

@@ -35,7 +35,6 @@ namespace Genea.UnitTest{
 
 		[Test]
 		[Category("db-abhaengig")]
-		[Ignore("Neue Orte könenn noch nicht geschrieben werden, da Programmzeilen fehlen, die zwischen INSERT und UPDATE unterscheiden.")]
 		public void TesteOrtDB(){
 			/*TESTPLAN: Es wird ein neuer Ort mit Hilfe des Exporters in die DB geschrieben
 			 * Anschließend wird ein neues (vergleichbares) Objekt mit der selben PLZ erstellt
@@ -45,10 +44,12 @@ namespace Genea.UnitTest{
 			Ort.Name="Komischdorf";
 			Ort.PLZ = 1234;
 			ortExporter.ObjektSpeichern(Ort);
-			// A fresh place carrying only the postcode serves as the search pattern, so the loaded
-			// object comes from the database and not from memory.
+			// With the caches emptied (as after a restart), the loaded object comes from the
+			// database and not from memory.
+			cachesLeeren();
 			Ort = new Ort(1234,imExporterSet);
 			ortRef = (Ort)ortImporter.LadeAehnlicheObjekte(Ort)[0];
+			Assert.AreEqual("Komischdorf", ortRef.Name);
 			ortExporter.ObjektLoeschen(ortRef);	
 		}
 
@@ -58,23 +59,115 @@ namespace Genea.UnitTest{
 		public void TestePersonDB(){
 			//Hier wird der Mann gestestet
 			Person person = initialisierePerson(true);
-			personExporter.ObjektSpeichern(person);
-			Person verglPerson = (Person)personImporter.LadeAehnlicheObjekte(person)[0];
+			person.Speichern();
+			cachesLeeren();
+			Person verglPerson = (Person)personImporter.LadeAehnlicheObjekte(initialisierePerson(true))[0];
 			Assert.AreEqual(person, verglPerson);
-			// A newly built test person is passed for deletion rather than the saved object, so
-			// deletion relies on matching equal data.
-			personExporter.ObjektLoeschen(initialisierePerson(true));
+			Assert.AreEqual(person.Id, verglPerson.Id);
+			// Deleting removes the row, so the same search finds nothing afterwards.
+			verglPerson.Loeschen();
+			cachesLeeren();
+			Assert.AreEqual(0, personImporter.LadeAehnlicheObjekte(initialisierePerson(true)).Count);
+			if(ortRef != null)ortExporter.ObjektLoeschen(ortRef);
 		}
 
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteHeiratDB(){
-			// Every call to initialisiereHeirat builds new objects, so saving, loading, comparing
-			// and deleting each use separate but equal instances.
-			heiratExporter.ObjektSpeichern(initialisiereHeirat());
-			Heirat heirat = (Heirat)heiratImporter.LadeAehnlicheObjekte(initialisiereHeirat())[0];
-			Assert.AreEqual(initialisiereHeirat(), heirat);
-			heiratExporter.ObjektLoeschen(initialisiereHeirat());
+			// The partners are stored first, as the program does, so the marriage refers to their
+			// ids; after a restart the bride finds the marriage and her name after it.
+			Heirat heirat = initialisiereHeirat();
+			heirat.Braut.Speichern();
+			heirat.Braeutigam.Speichern();
+			heirat.Speichern();
+			cachesLeeren();
+			Person braut = (Person)personImporter.LadeObjekt(heirat.Braut.Id);
+			Assert.AreEqual(1, braut.Heiraten.Count);
+			Heirat geladen = (Heirat)braut.Heiraten[0];
+			Assert.AreEqual(heirat.Id, geladen.Id);
+			Assert.AreEqual(heirat.Braeutigam.Id, geladen.Braeutigam.Id);
+			Assert.IsTrue(heirat.Datum.Equals(geladen.Datum));
+			Assert.AreEqual("Test", braut.Nachname);
+			geladen.Loeschen();
+			geladen.Braut.Loeschen();
+			geladen.Braeutigam.Loeschen();
+		}
+
+		/// <summary>
+		/// A stored family read back after a restart: parents, birthplace name, full siblings and
+		/// a half-sibling through the father.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteFamilieDB(){
+			Person vater = neuePerson("Fritz", Geschlecht.Maennlich, null, null);
+			Person mutter = neuePerson("Frieda", Geschlecht.Weiblich, null, null);
+			Person zweiteFrau = neuePerson("Frauke", Geschlecht.Weiblich, null, null);
+			Person kind = neuePerson("Karl", Geschlecht.Maennlich, vater, mutter);
+			Ort ort = new Ort();
+			ort.PLZ = 98765;
+			ort.Name = "Familiendorf";
+			kind.Geburtsadresse = new Adresse(ort, "Kirchweg 1");
+			kind.Speichern();
+			Person bruder = neuePerson("Bernd", Geschlecht.Maennlich, vater, mutter);
+			Person halbschwester = neuePerson("Hanna", Geschlecht.Weiblich, vater, zweiteFrau);
+
+			cachesLeeren();
+			Person geladen = (Person)personImporter.LadeObjekt(kind.Id);
+			Assert.AreEqual("Fritz", geladen.Vater.Vorname);
+			Assert.AreEqual("Frieda", geladen.Mutter.Vorname);
+			Assert.AreEqual("Familiendorf", geladen.Geburtsadresse.Ort.Name);
+			Assert.AreEqual("Kirchweg 1", geladen.Geburtsadresse.Anschrift);
+			Assert.AreEqual(1, geladen.Geschwister.Count);
+			Assert.AreEqual(bruder.Id, ((Person)geladen.Geschwister[0]).Id);
+			Assert.AreEqual(1, geladen.Halbgeschwister.Count);
+			Assert.AreEqual(halbschwester.Id, ((Person)geladen.Halbgeschwister[0]).Id);
+
+			foreach(Person p in new Person[]{halbschwester, bruder, kind, zweiteFrau, mutter, vater})
+				p.Loeschen();
+			ortExporter.ObjektLoeschen(ort);
+		}
+
+		/// <summary>
+		/// A person saved in this session is found by a search template at once.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteSucheNachSpeichern(){
+			Person person = neuePerson("Sabine", Geschlecht.Weiblich, null, null);
+			Person vorlage = new Person();
+			vorlage.ImExporterSet = imExporterSet;
+			vorlage.Vorname = "Sabine";
+			vorlage.NachnameBeiGeburt = "Familientest";
+			vorlage.Geschlecht = Geschlecht.Weiblich;
+			System.Collections.ArrayList gefunden = personImporter.LadeAehnlicheObjekte(vorlage);
+			Assert.AreEqual(1, gefunden.Count);
+			Assert.AreSame(person, gefunden[0]);
+			person.Loeschen();
+		}
+
+		/// <summary>
+		/// Saves a person of the test family "Familientest" through the program's wiring.
+		/// </summary>
+		private Person neuePerson(string vorname, Geschlecht geschlecht, Person vater, Person mutter){
+			Person person = new Person();
+			person.ImExporterSet = imExporterSet;
+			person.Vorname = vorname;
+			person.NachnameBeiGeburt = "Familientest";
+			person.Geschlecht = geschlecht;
+			person.Vater = vater ?? Person.UnbekanntePerson;
+			person.Mutter = mutter ?? Person.UnbekanntePerson;
+			person.Speichern();
+			return person;
+		}
+
+		/// <summary>
+		/// Empties the shared object tables of HauptForm's importers and exporters, as a restart
+		/// would.
+		/// </summary>
+		private void cachesLeeren(){
+			foreach(ObjektImporter importer in new ObjektImporter[]{personImporter, heiratImporter, ortImporter})
+				((ObjektDatenbankImporter)importer).GeladeneObjekte.Clear();
 		}
 
 
@@ -100,6 +193,7 @@ namespace Genea.UnitTest{
 		/// <param name="maennlich">Ist die Person männlich?</param>
 		private Person initialisierePerson(bool maennlich){
 			Person person = new Person();
+			person.ImExporterSet = imExporterSet;
 			person.Vorname="Hans";
 			person.NachnameBeiGeburt="Test";
 			person.Beruf="Programmierer";
@@ -124,6 +218,7 @@ namespace Genea.UnitTest{
 		/// <returns>Die neue Heirat</returns>
 		private Heirat initialisiereHeirat(){
 			Heirat heirat = new Heirat();
+			heirat.ImExporterSet = imExporterSet;
 			heirat.Braut=initialisierePerson(false);
 			heirat.Braeutigam = initialisierePerson(true);
 			// Year 0 counts as unknown, so this date equals any date that falls on 12 December.

@@ -90,11 +90,11 @@ namespace Genea.ImExport.Datenbank
             Reader.Close ();
             foreach ( long id in existierendeIDs )
             {
-                // Ids already cached were added from the cache above; adding them again would
-                // throw on the duplicate key.
-                if ( !HashtableImporter.ZeileExistiert ( id ) )
+                // Ids already in the result would throw on the duplicate key; a cached marriage is
+                // taken as it is.
+                if ( !HashtableErgebnis.Contains ( id ) )
                 {
-                    Heirat h = new Heirat ( id, ImExporterSet );
+                    Heirat h = HashtableImporter.ZeileExistiert ( id ) ? (Heirat) HashtableImporter.LadeObjekt ( id ) : new Heirat ( id, ImExporterSet );
                     HashtableErgebnis.Add ( h.Id, h );
                     HashtableExporter.ObjektSpeichern ( h );
                 }

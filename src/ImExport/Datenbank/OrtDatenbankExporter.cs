@@ -13,20 +13,27 @@ namespace Genea.ImExport.Datenbank
         public OrtDatenbankExporter ( OdbcConnection Verbindung, System.Collections.Hashtable Objekte ) : base ( Verbindung, Objekte ) { }
 
         /// <summary>
-        /// Only updates an existing row: a place whose plz is not yet in the table is not inserted,
-        /// but it is still stored in the shared table under its Id.
+        /// Updates the row of the place's plz, or inserts it when the plz is not stored yet. PLZ 0
+        /// (the unknown place) is never stored.
         /// </summary>
         public override Int64 ObjektSpeichern ( ISpeicherbar O )
         {
             Ort ort = O as Ort;
             if ( ort == null )
                 throw new ArgumentException ( "1. Parameter muss vom Typ Genea.Ort sein" );
+            if ( O.Id == 0 )
+                return 0;
 
             OdbcCommand Befehle = new OdbcCommand ( "UPDATE orte SET name = ? WHERE plz = ?",
                                                     DatenbankVerbindung );
             ParameterAnhaengen ( Befehle, ort.Name );
             ParameterAnhaengen ( Befehle, O.Id );
-            Befehle.ExecuteNonQuery ();
+            // The connection counts found rows (OPTION=3), so 0 means the plz is not stored yet.
+            if ( Befehle.ExecuteNonQuery () == 0 )
+            {
+                Befehle.CommandText = "INSERT INTO orte (name, plz) VALUES (?, ?)";
+                Befehle.ExecuteNonQuery ();
+            }
 
             // Replaces an existing entry instead of adding, because Hashtable.Add throws on a
             // duplicate key.

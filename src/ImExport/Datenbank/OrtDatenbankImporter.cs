@@ -66,11 +66,11 @@ namespace Genea.ImExport.Datenbank
             Reader.Close ();
             foreach ( long id in existierendeIDs )
             {
-                // Only places missing from the cache are created, which avoids a duplicate key in
-                // ergebnisHashtable.
-                if ( !hashtableImporter.ZeileExistiert ( id ) )
+                // Places already in the result are skipped, which avoids a duplicate key in
+                // ergebnisHashtable; a cached place is taken as it is.
+                if ( !ergebnisHashtable.Contains ( id ) )
                 {
-                    Ort o = new Ort ( id, ImExporterSet );
+                    Ort o = hashtableImporter.ZeileExistiert ( id ) ? (Ort) hashtableImporter.LadeObjekt ( id ) : new Ort ( id, ImExporterSet );
                     ergebnisHashtable.Add ( o.PLZ, o );
                     hashtableExporter.ObjektSpeichern ( o );
                 }

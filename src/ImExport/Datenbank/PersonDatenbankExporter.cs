@@ -106,9 +106,16 @@ namespace Genea.ImExport.Datenbank
         }
 
         /// <summary>
-        /// Only the shared-table entry is removed; no row is deleted from personen.
+        /// Deletes the row from personen and removes the shared-table entry.
         /// </summary>
-        public override void ObjektLoeschen ( ISpeicherbar Person ) { hashtableExporter.ObjektLoeschen ( Person ); }
+        public override void ObjektLoeschen ( ISpeicherbar Person )
+        {
+            OdbcCommand Befehle = new OdbcCommand ( "DELETE FROM personen WHERE id = ?;", DatenbankVerbindung );
+            ParameterAnhaengen ( Befehle, Person.Id );
+            Befehle.ExecuteNonQuery ();
+
+            hashtableExporter.ObjektLoeschen ( Person );
+        }
 
         private static void ParameterAnhaengen ( OdbcCommand Kommando, Object Wert )
         {

@@ -194,8 +194,6 @@ namespace Genea.ImExport.Datenbank
                 ParameterAnhaengen ( Kommando, Wert );
             OdbcDataReader Reader = Kommando.ExecuteReader ();
 
-            ObjektHashtableExporter HashtableExporter = new ObjektHashtableExporter ( objekte );
-
             // All ids are read and the reader closed before any Person is constructed.
             ArrayList existierendeIDs = new ArrayList ();
             while ( Reader.Read () )
@@ -204,14 +202,10 @@ namespace Genea.ImExport.Datenbank
             Reader.Close ();
             foreach ( long id in existierendeIDs )
             {
-                // Cached people were already added from the cache, so skipping them avoids a
-                // duplicate key.
-                if ( !HashtableImporter.ZeileExistiert ( id ) )
-                {
-                    Person p = new Person ( id, ImExporterSet );
-                    HashtableErgebnis.Add ( id, p );
-                    HashtableExporter.ObjektSpeichern ( p );
-                }
+                // People already added from the cache are skipped to avoid a duplicate key;
+                // LadeObjekt hands out the cached object or loads and caches it.
+                if ( !HashtableErgebnis.Contains ( id ) )
+                    HashtableErgebnis.Add ( id, LadeObjekt ( id ) );
             }
             ArrayList Ergebnis = new ArrayList ( HashtableErgebnis.Values );
 
@@ -262,7 +256,13 @@ namespace Genea.ImExport.Datenbank
                 Reader.Close ();
 
                 ergebnis.ImExporterSet = ImExporterSet;
-                return ergebnis;
+                // The row is cached as a template while the person is built from it (which loads
+                // the place names and the parents); the built person then replaces it, so each id
+                // stays one object.
+                objekte[ Id ] = ergebnis;
+                Person person = new Person ( Id, ImExporterSet );
+                objekte[ Id ] = person;
+                return person;
             }
             else
             {
