@@ -874,6 +874,7 @@ namespace Genea
 			if(personAuswahlDialog.ShowDialog() == DialogResult.OK)
 			{
 				GeburtsdatenBearbeitenDialog geburtsdatenBearbeitenDialog = new GeburtsdatenBearbeitenDialog(personAuswahlDialog.Person);
+				geburtsdatenBearbeitenDialog.ImExporterSet = imExporterSet;
 
 				if(geburtsdatenBearbeitenDialog.ShowDialog() == DialogResult.OK)
 				{
@@ -969,6 +970,7 @@ namespace Genea
 					if(heiratsAuswahlDialog.ShowDialog() == DialogResult.OK)
 					{
 						HeiratsDatenBearbeitenDialog heiratsDatenBearbeitenDialog = new HeiratsDatenBearbeitenDialog(heiratsAuswahlDialog.Heirat);
+						heiratsDatenBearbeitenDialog.ImExporterSet = imExporterSet;
 
 						if(heiratsDatenBearbeitenDialog.ShowDialog() == DialogResult.OK)
 						{
@@ -1056,6 +1058,7 @@ namespace Genea
 			if(personAuswahlDialog.ShowDialog() == DialogResult.OK)
 			{
 				SterbedatenBearbeitenDialog sterbedatenBearbeitenDialog= new SterbedatenBearbeitenDialog(personAuswahlDialog.Person);
+				sterbedatenBearbeitenDialog.ImExporterSet = imExporterSet;
 
 				if(sterbedatenBearbeitenDialog.ShowDialog() == DialogResult.OK)
 				{

@@ -35,8 +35,9 @@ namespace Genea.Eingabe
 		/// </summary>
 		public void LadeOrtPLZ()
 		{
-			// 0 counts as no postcode entered. The field accepts 0 to 9999.
-			if (numericUpDownPLZ.Value != 0)
+			// 0 counts as no postcode entered. The field accepts 0 to 9999. Without a reachable
+			// source nothing is looked up.
+			if (numericUpDownPLZ.Value != 0 && OrtImporter != null && OrtImporter.QuelleIstVerfuegbar)
 			{
 				// The lookup set carries only OrtImporter; no other importers are supplied.
 				Genea.ImExport.ImExporterSet E = new Genea.ImExport.ImExporterSet(
@@ -54,11 +55,18 @@ namespace Genea.Eingabe
 		{
 			if (this.textBoxName.Text != "")
 			{
+				if (OrtImporter == null || !OrtImporter.QuelleIstVerfuegbar)
+					return;
 				Ort O = new Ort();
 				O.Name = this.textBoxName.Text;
-				// The first similar place supplies the postcode.
+				// The first similar place supplies the postcode; a place not stored yet keeps 0.
 				System.Collections.ArrayList OList =OrtImporter.LadeAehnlicheObjekte(O);
-				this.numericUpDownPLZ.Value = ((Ort)OList[0]).PLZ;
+				if (OList.Count > 0)
+				{
+					// Setting the postcode empties the name box, so the name is set again.
+					this.numericUpDownPLZ.Value = ((Ort)OList[0]).PLZ;
+					this.textBoxName.Text = O.Name;
+				}
 			}
 			else
 				numericUpDownPLZ.Value = 0;

@@ -93,6 +93,7 @@ namespace Genea.Eingabe
 				imExporterSet = value;
 				personControlVater.ImExporterSet = value;
 				personControlMutter.ImExporterSet = value;
+				adressControlGeburtsort.OrtImporter = value.OrtImporter;
 			}
 		}
 

@@ -35,9 +35,12 @@ namespace Genea.Eingabe
 			this.personControl.Enabled = false;
 		}
 
+		/// <summary>
+		/// The chosen marriage, or null while none is selected.
+		/// </summary>
 		public Heirat Heirat
 		{
-			get { return null; }
+			get { return heiratAuswahlControl.SelectedItems.Count > 0 ? heiratAuswahlControl.GewaehlteHeirat : null; }
 		}
 		/// <summary>
 		/// Clean up any resources being used.
@@ -115,6 +118,7 @@ namespace Genea.Eingabe
 			this.heiratAuswahlControl.Size = new System.Drawing.Size(392, 192);
 			this.heiratAuswahlControl.TabIndex = 2;
 			this.heiratAuswahlControl.View = System.Windows.Forms.View.Details;
+			this.heiratAuswahlControl.SelectedIndexChanged += new System.EventHandler(this.heiratAuswahlControl_SelectedIndexChanged);
 			// 
 			// HeiratsAuswahlDialog
 			// 
@@ -146,12 +150,30 @@ namespace Genea.Eingabe
 
 		private void buttonHeiratNeu_Click(object sender, System.EventArgs e)
 		{
-			// The new marriage is entered for the person currently chosen in the person control.
-			HeiratsDatenBearbeitenDialog h = new HeiratsDatenBearbeitenDialog(this.personControl.Person);
+			// The new marriage is entered for the person currently chosen in the person control
+			// and saved at once; the list then shows it.
+			Person person = this.personControl.Person;
+			HeiratsDatenBearbeitenDialog h = new HeiratsDatenBearbeitenDialog(person);
+			h.ImExporterSet = person.ImExporterSet;
 			if(h.ShowDialog() == DialogResult.OK) 
 			{
-
+				Heirat heirat = new Heirat();
+				heirat.ImExporterSet = person.ImExporterSet;
+				heirat.Braeutigam = h.Braeutigam;
+				heirat.Braut = h.Braut;
+				heirat.Datum = h.Datum;
+				heirat.NachnameNachHeiratBraeutigam = h.NachnameNachHochzeitBraeutigam;
+				heirat.NachnameNachHeiratBraut = h.NachnameNachHochzeitBraut;
+				heirat.Speichern();
+				person.Heiraten = null;
+				this.heiratAuswahlControl.Person = person;
 			}
+		}
+
+		private void heiratAuswahlControl_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			// OK is usable only while a marriage is selected.
+			this.buttonOk.Enabled = this.heiratAuswahlControl.SelectedItems.Count > 0;
 		}
 	}
 }

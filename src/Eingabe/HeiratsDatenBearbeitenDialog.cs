@@ -68,6 +68,9 @@ namespace Genea.Eingabe
 			personControlBraeutigamVater.Person=H.Braeutigam.Vater;
 			personControlBrautMutter.Person=H.Braut.Mutter;
 			personControlBrautVater.Person=H.Braut.Vater;
+			// Set after the partners, whose change handlers overwrite the surname boxes.
+			NachnameNachHochzeitBraeutigam=H.NachnameNachHeiratBraeutigam;
+			NachnameNachHochzeitBraut=H.NachnameNachHeiratBraut;
 			// Only this constructor stores the marriage, so the Heirat property returns it only
 			// when the dialog was opened for editing.
 			heirat=H;
@@ -105,6 +108,7 @@ namespace Genea.Eingabe
 				personControlBraut.ImExporterSet=value;
 				personControlBrautMutter.ImExporterSet=value;
 				personControlBrautVater.ImExporterSet=value;
+				adressControlWohnort.OrtImporter=value.OrtImporter;
 			}
 		}
 

@@ -75,6 +75,7 @@ namespace Genea.Eingabe
 				personControlVater.ImExporterSet = value;
 				personControlMutter.ImExporterSet = value;
 				personControlPartner.ImExporterSet = value;
+				adressControlWohnort.OrtImporter = value.OrtImporter;
 			}
 		}
 		public Person Person
@@ -231,8 +232,8 @@ namespace Genea.Eingabe
 		}
 
 		/// <summary>
-		/// This flag is read only by the search. The list built on Load always starts with the
-		/// unknown person.
+		/// This flag is read by the search and by Load, whose list starts with the unknown person
+		/// only where the caller allows it.
 		/// </summary>
 		public bool ZeigeUnbekanntePerson		{
 			get
@@ -277,7 +278,10 @@ namespace Genea.Eingabe
 			p.Heiraten = new ArrayList(); 
 			p.Heiraten.Add(new Heirat());
 			((Heirat)p.Heiraten[0]).ImExporterSet = ImExporterSet;
-			if(p.Geschlecht == Geschlecht.Maennlich)
+			// Only a chosen partner narrows the search to persons married to that partner.
+			if(this.Partner == Genea.Person.UnbekanntePerson)
+				p.Heiraten = new ArrayList();
+			else if(p.Geschlecht == Geschlecht.Maennlich)
 			{
 				((Heirat)p.Heiraten[0]).Braut = this.Partner;
 				((Heirat)p.Heiraten[0]).Braeutigam = p;
@@ -295,11 +299,10 @@ namespace Genea.Eingabe
 
 			//Items in Liste einfügen
 			Person p2;
-			// The results are read as dictionary entries. Entries whose value is not a Person are
-			// skipped.
-			foreach(DictionaryEntry entry in pl)
+			// Entries that are not a Person are skipped.
+			foreach(object entry in pl)
 			{
-				p2 = entry.Value as Person;	//Lieber p2 mit as casten und auf null prüfen
+				p2 = entry as Person;	//Lieber p2 mit as casten und auf null prüfen
 				if(p2 == null)
 					continue;
 
@@ -715,7 +718,8 @@ namespace Genea.Eingabe
 
 		private void PersonAuswahlDialog_Load(object sender, System.EventArgs e)
 		{
-			this.listViewPersonen.Items.Add(this.personToListViewItem(Genea.Person.UnbekanntePerson));
+			if(this.ZeigeUnbekanntePerson)
+				this.listViewPersonen.Items.Add(this.personToListViewItem(Genea.Person.UnbekanntePerson));
 		}
 
 		private void buttonPersonenSuchen_Click(object sender, System.EventArgs e)

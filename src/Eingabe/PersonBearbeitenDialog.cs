@@ -87,6 +87,7 @@ namespace Genea.Eingabe
 				this.personControlVater.ImExporterSet = value;
 				this.personControlMutter.ImExporterSet = value;
 				this.adressControlGeburtsort.OrtImporter = value.OrtImporter;
+				this.adressControlWohnadresse.OrtImporter = value.OrtImporter;
 			}
 		}
 

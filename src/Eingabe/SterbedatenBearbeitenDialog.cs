@@ -53,6 +53,8 @@ namespace Genea.Eingabe
 		{
 			this.buttonOk.Text = "Änderungen speichern";
 			this.Text = "Sterbedaten bearbeiten";
+			this.Person = P;
+			this.Sterbedatum = P.Sterbedatum;
 		}
 		#endregion Constructors and Finalizers
 
@@ -70,6 +72,7 @@ namespace Genea.Eingabe
 				imExporterSet = value;
 
 				this.personControlPerson.ImExporterSet = value;
+				this.adressControlWohnort.OrtImporter = value.OrtImporter;
 			}
 		}
 

@@ -63,9 +63,15 @@ namespace Genea.Stammbaumdarstellung
 				textBoxTaufdatum.Text = person.Taufdatum.ToString();
 				textBoxWohnadresse.Text = person.Wohnadresse.ToString();
 				textBoxBeruf.Text = person.Beruf;
-				// The list boxes only get the collections as Tag; no items are added to them here.
+				// The list boxes show the partner and date of each marriage, and the children; the
+				// collections are kept as Tag.
 				listBoxHeiraten.Tag = person.Heiraten;
 				listBoxKinder.Tag = person.Kinder;
+				listBoxHeiraten.Items.Clear();
+				foreach (Heirat h in person.Heiraten)
+					listBoxHeiraten.Items.Add((h.Braeutigam == person ? h.Braut : h.Braeutigam) + ", " + h.Datum);
+				listBoxKinder.Items.Clear();
+				listBoxKinder.Items.AddRange(person.Kinder.ToArray());
 			}
 		}
 		protected override void Dispose( bool disposing )
