@@ -55,9 +55,14 @@ namespace Genea
 
 		public void Speichern()
 		{
-			// With no exporter, nothing is saved and Id keeps its old value.
+			// With no exporter, nothing is saved and Id keeps its old value. The partners load
+			// their marriages again on the next read, so they list this one.
 			if (ImExporterSet.HeiratExporter != null)
+			{
 				id = ImExporterSet.HeiratExporter.ObjektSpeichern(this);
+				Braut.Heiraten = null;
+				Braeutigam.Heiraten = null;
+			}
 		}
 
 		public void Loeschen()

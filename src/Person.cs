@@ -97,8 +97,13 @@ namespace Genea
                 ImExporterSet.OrtExporter.ObjektSpeichern(Wohnadresse.Ort);
             }
 
+            // The parents load their children again on the next read, so they list this one.
             if(ImExporterSet.PersonExporter != null)
+            {
                 this.id = ImExporterSet.PersonExporter.ObjektSpeichern(this);
+                Vater.Kinder = null;
+                Mutter.Kinder = null;
+            }
 
             if(ImExporterSet.HeiratExporter != null)
                 foreach (Heirat aHeirat in this.Heiraten)

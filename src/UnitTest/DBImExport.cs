@@ -42,12 +42,12 @@ namespace Genea.UnitTest{
 			 */
 			Ort Ort = new Ort();
 			Ort.Name="Komischdorf";
-			Ort.PLZ = 1234;
+			Ort.PLZ = 9999;
 			ortExporter.ObjektSpeichern(Ort);
 			// With the caches emptied (as after a restart), the loaded object comes from the
 			// database and not from memory.
 			cachesLeeren();
-			Ort = new Ort(1234,imExporterSet);
+			Ort = new Ort(9999,imExporterSet);
 			ortRef = (Ort)ortImporter.LadeAehnlicheObjekte(Ort)[0];
 			Assert.AreEqual("Komischdorf", ortRef.Name);
 			ortExporter.ObjektLoeschen(ortRef);	

@@ -14,15 +14,15 @@ namespace Genea.ImExport.Datenbank
 
         /// <summary>
         /// Updates the row of the place's plz, or inserts it when the plz is not stored yet. PLZ 0
-        /// (the unknown place) is never stored.
+        /// (the unknown place) is never stored, and an empty name never replaces a stored one.
         /// </summary>
         public override Int64 ObjektSpeichern ( ISpeicherbar O )
         {
             Ort ort = O as Ort;
             if ( ort == null )
                 throw new ArgumentException ( "1. Parameter muss vom Typ Genea.Ort sein" );
-            if ( O.Id == 0 )
-                return 0;
+            if ( O.Id == 0 || ort.Name == "" )
+                return O.Id;
 
             OdbcCommand Befehle = new OdbcCommand ( "UPDATE orte SET name = ? WHERE plz = ?",
                                                     DatenbankVerbindung );

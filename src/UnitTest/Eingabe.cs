@@ -1,0 +1,204 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Genea;
+using Genea.Eingabe;
+using Genea.ImExport;
+using Genea.ImExport.Datenbank;
+
+namespace Genea.UnitTest{
+	/// <summary>
+	/// Die Eingabedialoge für Geburten, Heiraten und Sterbefälle, die Personensuche und die
+	/// Ortsfelder, verbunden wie in HauptForm.
+	/// </summary>
+	[TestFixture]
+	public class Eingabe: HauptForm{
+		/// <summary>
+		/// Removes the persons a failed run left behind.
+		/// </summary>
+		[SetUp]
+		public void Aufraeumen(){
+			Person vorlage = new Person();
+			vorlage.ImExporterSet = imExporterSet;
+			vorlage.NachnameBeiGeburt = "Eingabetest";
+			foreach(Person p in personImporter.LadeAehnlicheObjekte(vorlage))
+				p.Loeschen();
+		}
+
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteGeburtEingebenUndBearbeiten(){
+			// Eingeben: the dialog's fields become a new person, as HauptForm saves them.
+			GeburtsdatenBearbeitenDialog dialog = new GeburtsdatenBearbeitenDialog();
+			dialog.ImExporterSet = imExporterSet;
+			dialog.Vorname = "Greta";
+			dialog.Nachname = "Eingabetest";
+			dialog.Geschlecht = Geschlecht.Weiblich;
+			dialog.Geburtsdatum = new Datum(1, 2, 1903);
+			dialog.Geburtsadresse = new Adresse(neuerOrt(1235, "Testdorf"), "Am Bach 3");
+			Person person = new Person();
+			person.Vorname = dialog.Vorname;
+			person.NachnameBeiGeburt = dialog.Nachname;
+			person.Geschlecht = dialog.Geschlecht;
+			person.Geburtsdatum = dialog.Geburtsdatum;
+			person.Geburtsadresse = dialog.Geburtsadresse;
+			person.ImExporterSet = imExporterSet;
+			person.Speichern();
+
+			// Bearbeiten after a restart: the edit dialog shows the stored birth with its place.
+			cachesLeeren();
+			Person geladen = (Person)personImporter.LadeObjekt(person.Id);
+			dialog = new GeburtsdatenBearbeitenDialog(geladen);
+			Assert.AreEqual("Greta", dialog.Vorname);
+			Assert.AreEqual("Testdorf", dialog.Geburtsadresse.Ort.Name);
+			Assert.AreEqual("19030201", dialog.Geburtsdatum.ToDBString());
+			geladen.Loeschen();
+			ortExporter.ObjektLoeschen(geladen.Geburtsadresse.Ort);
+		}
+
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteHeiratBearbeitenUndAuswaehlen(){
+			Person mann = neuePerson("Hugo", Geschlecht.Maennlich);
+			Person frau = neuePerson("Hilde", Geschlecht.Weiblich);
+			Heirat heirat = new Heirat();
+			heirat.ImExporterSet = imExporterSet;
+			heirat.Braeutigam = mann;
+			heirat.Braut = frau;
+			heirat.Datum = new Datum(3, 4, 1925);
+			heirat.NachnameNachHeiratBraut = "Verheiratet";
+			heirat.NachnameNachHeiratBraeutigam = "Eingabetest";
+			heirat.Speichern();
+
+			// The partner's marriage list is read again after the save and offered for choice.
+			HeiratsAuswahlDialog auswahl = new HeiratsAuswahlDialog(mann);
+			auswahl.Show();
+			Assert.IsNull(auswahl.Heirat);
+			ListView liste = (ListView)privat(auswahl, "heiratAuswahlControl");
+			Assert.AreEqual(1, liste.Items.Count);
+			liste.Items[0].Selected = true;
+			Assert.AreSame(heirat, auswahl.Heirat);
+			auswahl.Close();
+
+			// The edit dialog keeps the names after the marriage.
+			HeiratsDatenBearbeitenDialog dialog = new HeiratsDatenBearbeitenDialog(auswahl.Heirat);
+			Assert.AreEqual("Verheiratet", dialog.NachnameNachHochzeitBraut);
+			Assert.AreEqual("Eingabetest", dialog.NachnameNachHochzeitBraeutigam);
+			Assert.AreEqual("Hilde Verheiratet (geb. Eingabetest)", frau.Name);
+			heirat.Loeschen();
+			mann.Loeschen();
+			frau.Loeschen();
+		}
+
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteSterbedatenBearbeiten(){
+			Person person = neuePerson("Otto", Geschlecht.Maennlich);
+			person.Sterbedatum = new Datum(5, 6, 1950);
+			person.Beruf = "Bauer";
+			SterbedatenBearbeitenDialog dialog = new SterbedatenBearbeitenDialog(person);
+			dialog.ImExporterSet = imExporterSet;
+			Assert.AreSame(person, dialog.Person);
+			Assert.AreEqual("Bauer", dialog.Beruf);
+			Assert.AreEqual(1950, dialog.Sterbedatum.Jahr);
+			person.Loeschen();
+		}
+
+		/// <summary>
+		/// The search by sex finds married and unmarried persons; a chosen partner narrows it to
+		/// the persons married to that partner.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TestePersonensuche(){
+			Person ledig = neuePerson("Ludwig", Geschlecht.Maennlich);
+			Person mann = neuePerson("Max", Geschlecht.Maennlich);
+			Person frau = neuePerson("Mia", Geschlecht.Weiblich);
+			Heirat heirat = new Heirat();
+			heirat.ImExporterSet = imExporterSet;
+			heirat.Braeutigam = mann;
+			heirat.Braut = frau;
+			heirat.Datum = Datum.UnbekanntesDatum;
+			heirat.Speichern();
+
+			PersonAuswahlDialog dialog = new PersonAuswahlDialog(imExporterSet);
+			dialog.NachnameBeiGeburt = "Eingabetest";
+			dialog.Geschlecht = Geschlecht.Maennlich;
+			CollectionAssert.AreEquivalent(new Person[]{ledig, mann}, suchen(dialog));
+			dialog.Partner = frau;
+			CollectionAssert.AreEquivalent(new Person[]{mann}, suchen(dialog));
+			dialog.Partner = Person.UnbekanntePerson;
+			dialog.Geschlecht = Geschlecht.Unbekannt;
+			CollectionAssert.AreEquivalent(new Person[]{ledig, mann, frau}, suchen(dialog));
+			heirat.Loeschen();
+			foreach(Person p in new Person[]{ledig, mann, frau})
+				p.Loeschen();
+		}
+
+		/// <summary>
+		/// The place fields look the name up by PLZ and the PLZ by name; a place not stored yet
+		/// leaves the other field as it is.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteOrtSuche(){
+			Ort ort = neuerOrt(1236, "Suchdorf");
+			ortExporter.ObjektSpeichern(ort);
+			OrtControl feld = new OrtControl();
+			feld.OrtImporter = ortImporter;
+			feld.PLZ = 1236;
+			feld.LadeOrtPLZ();
+			Assert.AreEqual("Suchdorf", feld.Ortsname);
+			feld.PLZ = 0;
+			feld.Ortsname = "Suchdorf";
+			feld.LadeOrtName();
+			Assert.AreEqual(1236, feld.PLZ);
+			Assert.AreEqual("Suchdorf", feld.Ortsname);
+			feld.PLZ = 0;
+			feld.Ortsname = "Nirgendwo";
+			feld.LadeOrtName();
+			Assert.AreEqual(0, feld.PLZ);
+			ortExporter.ObjektLoeschen(ort);
+		}
+
+		/// <summary>
+		/// Lists the persons the search dialog finds, as its "Personen suchen" button does.
+		/// </summary>
+		private ArrayList suchen(PersonAuswahlDialog dialog){
+			dialog.ZeigeUnbekanntePerson = false;
+			typeof(PersonAuswahlDialog).GetMethod("personenSuchen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
+			ArrayList personen = new ArrayList();
+			foreach(ListViewItem item in ((ListView)privat(dialog, "listViewPersonen")).Items)
+				personen.Add(item.Tag);
+			return personen;
+		}
+
+		private static object privat(object objekt, string feld){
+			return objekt.GetType().GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);
+		}
+
+		private static Ort neuerOrt(long plz, string name){
+			Ort ort = new Ort();
+			ort.PLZ = plz;
+			ort.Name = name;
+			return ort;
+		}
+
+		private Person neuePerson(string vorname, Geschlecht geschlecht){
+			Person person = new Person();
+			person.ImExporterSet = imExporterSet;
+			person.Vorname = vorname;
+			person.NachnameBeiGeburt = "Eingabetest";
+			person.Geschlecht = geschlecht;
+			person.Speichern();
+			return person;
+		}
+
+		private void cachesLeeren(){
+			foreach(ObjektImporter importer in new ObjektImporter[]{personImporter, heiratImporter, ortImporter})
+				((ObjektDatenbankImporter)importer).GeladeneObjekte.Clear();
+		}
+	}
+}
