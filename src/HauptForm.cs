@@ -1138,11 +1138,15 @@ namespace Genea
 			{
 				Person person = personAuswahlDialog.Person;
 				PersonBearbeitenDialog personBearbeitenDialog = new PersonBearbeitenDialog(person);
+				personBearbeitenDialog.ImExporterSet = imExporterSet;
 				if(personBearbeitenDialog.ShowDialog() == DialogResult.OK)
 				{
 					person.Vorname = personBearbeitenDialog.Vorname;
 					person.NachnameBeiGeburt = personBearbeitenDialog.NachnameBeiGeburt;
 					person.Geburtsadresse = personBearbeitenDialog.Geburtsadresse;
+					person.Geburtsdatum = personBearbeitenDialog.Geburtsdatum;
+					person.Wohnadresse = personBearbeitenDialog.Wohnadresse;
+					person.Beruf = personBearbeitenDialog.Beruf;
 					person.Geschlecht = personBearbeitenDialog.Geschlecht;
 					person.Heiraten = personBearbeitenDialog.Heiraten;
 					person.Mutter = personBearbeitenDialog.Mutter;
@@ -1186,15 +1190,19 @@ namespace Genea
 
 		private void menuItemPersonendatenPersonEingeben_Click(object sender, System.EventArgs e)
 		{
-			PersonBearbeitenDialog personBearbeitenDialog = new PersonBearbeitenDialog();
+			// The dialog works on the new person from the start, so its marriage list exists.
+			Person person = new Person();
+			person.ImExporterSet = imExporterSet;
+			PersonBearbeitenDialog personBearbeitenDialog = new PersonBearbeitenDialog(person);
 			personBearbeitenDialog.ImExporterSet= imExporterSet;
 			if(personBearbeitenDialog.ShowDialog() == DialogResult.OK)
 			{
-				Person person = new Person();
-				person.ImExporterSet = imExporterSet;
 				person.Vorname = personBearbeitenDialog.Vorname;
 				person.NachnameBeiGeburt = personBearbeitenDialog.NachnameBeiGeburt;
 				person.Geburtsadresse = personBearbeitenDialog.Geburtsadresse;
+				person.Geburtsdatum = personBearbeitenDialog.Geburtsdatum;
+				person.Wohnadresse = personBearbeitenDialog.Wohnadresse;
+				person.Beruf = personBearbeitenDialog.Beruf;
 				person.Geschlecht = personBearbeitenDialog.Geschlecht;
 				person.Heiraten = personBearbeitenDialog.Heiraten;
 				person.Mutter = personBearbeitenDialog.Mutter;
@@ -1206,7 +1214,7 @@ namespace Genea
 		}
 
 		/// <summary>
-		/// After a person is chosen, nothing is deleted; the OK branch is empty.
+		/// Deletes the chosen person from the database.
 		/// </summary>
 		private void menuItemPersonendatenPersonLoeschen_Click(object sender, System.EventArgs e)
 		{
@@ -1220,8 +1228,7 @@ namespace Genea
 
 			
 			if(personAuswahlDialog.ShowDialog() == DialogResult.OK)
-			{
-			}
+				personAuswahlDialog.Person.Loeschen();
 
 			}
 

@@ -68,6 +68,8 @@ namespace Genea
 		public void Loeschen()
 		{
 			Loeschen(this, ImExporterSet.ExporterSet);
+			Braut.Heiraten = null;
+			Braeutigam.Heiraten = null;
 		}
 
 		public static void Loeschen(ISpeicherbar Heirat, ExporterSet exporter)

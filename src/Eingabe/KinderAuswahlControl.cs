@@ -70,6 +70,8 @@ namespace Genea.Eingabe
 			else
 				item.SubItems.Add("Unbekannt");
 			item.SubItems.Add(P.Geburtsdatum.ToString());
+			// The child is kept in Tag so the chosen children can be read back.
+			item.Tag = P;
 
 			return item;
 		}

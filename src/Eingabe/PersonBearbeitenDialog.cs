@@ -265,6 +265,7 @@ namespace Genea.Eingabe
 				// The marriage list control gets the whole person rather than a copy of its
 				// marriages. Edits made through Heiraten therefore act on this same person's list.
 				this.heiratAuswahlControl.Person = value;
+				this.kinderAuswahlControl1.Person = value;
 				// The person is stored last, so the getter returns the previous person until every
 				// control has been filled.
 				this.person = value;
@@ -648,6 +649,7 @@ namespace Genea.Eingabe
 			this.buttonKinderBearbeiten.Size = new System.Drawing.Size(80, 23);
 			this.buttonKinderBearbeiten.TabIndex = 4;
 			this.buttonKinderBearbeiten.Text = "Bearbeiten...";
+			this.buttonKinderBearbeiten.Click += new System.EventHandler(this.buttonKinderBearbeiten_Click);
 			// 
 			// buttonKinderNeu
 			// 
@@ -729,15 +731,37 @@ namespace Genea.Eingabe
 			// The new-marriage dialog is built around the edited person as stored by the Person
 			// setter.
 			Genea.Eingabe.HeiratsDatenBearbeitenDialog HBD = new  Genea.Eingabe.HeiratsDatenBearbeitenDialog(this.Person);
+			HBD.ImExporterSet = this.ImExporterSet;
 			DialogResult DR = HBD.ShowDialog();
 			if (DR == System.Windows.Forms.DialogResult.OK)
 			{
+				Heirat H = new Heirat();
+				H.ImExporterSet = this.ImExporterSet;
+				H.Braut = HBD.Braut;
+				H.Braeutigam = HBD.Braeutigam;
+				H.Datum = HBD.Datum;
+				H.NachnameNachHeiratBraeutigam = HBD.NachnameNachHochzeitBraeutigam;
+				H.NachnameNachHeiratBraut = HBD.NachnameNachHochzeitBraut;
+				// A stored person's marriage is saved at once; a new person's is saved with the
+				// person.
+				if (this.Person.Id != 0)
+					H.Speichern();
+				else
+					this.Heiraten.Add(H);
+				this.heiratAuswahlControl.Person = this.Person;
 			}
 		}
 
 		private void buttonHeiratLoeschen_Click(object sender, System.EventArgs e)
 		{
-
+			// A stored marriage is deleted at once; one not saved yet only leaves the list.
+			foreach(Heirat H in this.heiratAuswahlControl.GewaehlteHeiraten)
+			{
+				this.Heiraten.Remove(H);
+				if (H.Id != 0)
+					H.Loeschen();
+			}
+			this.heiratAuswahlControl.Person = this.Person;
 		}
 
 		private void buttonHeiratBearbeiten_Click(object sender, System.EventArgs e)
@@ -747,6 +771,7 @@ namespace Genea.Eingabe
 			foreach(Heirat H in this.heiratAuswahlControl.Person.Heiraten)
 			{
 				HeiratsDatenBearbeitenDialog HBD = new  HeiratsDatenBearbeitenDialog(H);
+				HBD.ImExporterSet = this.ImExporterSet;
 				DialogResult DR = HBD.ShowDialog();
 				if (DR == System.Windows.Forms.DialogResult.OK)
 				{
@@ -784,9 +809,44 @@ namespace Genea.Eingabe
 			}
 		}
 
+		/// <summary>
+		/// Enters a new child of this person and saves it at once.
+		/// </summary>
 		private void buttonKinderNeu_Click(object sender, System.EventArgs e)
 		{
+			Genea.Person kind = new Genea.Person();
+			kind.ImExporterSet = this.ImExporterSet;
+			PersonBearbeitenDialog PBD = new PersonBearbeitenDialog(kind);
+			PBD.ImExporterSet = this.ImExporterSet;
+			if (this.Geschlecht == Genea.Geschlecht.Maennlich)
+				PBD.Vater = this.Person;
+			else if (this.Geschlecht == Genea.Geschlecht.Weiblich)
+				PBD.Mutter = this.Person;
+			if (PBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			{
+				personUebernehmen(PBD, kind);
+				kind.Speichern();
+				this.kinderAuswahlControl1.Person = this.Person;
+			}
+		}
 
+		/// <summary>
+		/// One edit dialog opens per chosen child; each is saved at once.
+		/// </summary>
+		private void buttonKinderBearbeiten_Click(object sender, System.EventArgs e)
+		{
+			foreach(ListViewItem item in this.kinderAuswahlControl1.SelectedItems)
+			{
+				Genea.Person kind = (Genea.Person)item.Tag;
+				PersonBearbeitenDialog PBD = new PersonBearbeitenDialog(kind);
+				PBD.ImExporterSet = this.ImExporterSet;
+				if (PBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+				{
+					personUebernehmen(PBD, kind);
+					kind.Speichern();
+				}
+			}
+			this.kinderAuswahlControl1.Person = this.Person;
 		}
 
 		private void buttonKinderLoeschen_Click(object sender, System.EventArgs e)
@@ -796,7 +856,34 @@ namespace Genea.Eingabe
 				return;
 			if (this.Person.Geschlecht == Genea.Geschlecht.Weiblich)
 			{
+				// The chosen children lose this mother and are saved at once.
+				foreach(ListViewItem item in this.kinderAuswahlControl1.SelectedItems)
+				{
+					Genea.Person kind = (Genea.Person)item.Tag;
+					kind.Mutter = Genea.Person.UnbekanntePerson;
+					kind.Speichern();
+				}
+				this.Person.Kinder = null;
+				this.kinderAuswahlControl1.Person = this.Person;
 			}
+		}
+
+		/// <summary>
+		/// Copies the dialog's fields into the person.
+		/// </summary>
+		private static void personUebernehmen(PersonBearbeitenDialog PBD, Genea.Person P)
+		{
+			P.Vorname = PBD.Vorname;
+			P.NachnameBeiGeburt = PBD.NachnameBeiGeburt;
+			P.Geschlecht = PBD.Geschlecht;
+			P.Geburtsdatum = PBD.Geburtsdatum;
+			P.Taufdatum = PBD.Taufdatum;
+			P.Sterbedatum = PBD.Sterbedatum;
+			P.Geburtsadresse = PBD.Geburtsadresse;
+			P.Wohnadresse = PBD.Wohnadresse;
+			P.Beruf = PBD.Beruf;
+			P.Vater = PBD.Vater;
+			P.Mutter = PBD.Mutter;
 		}
 	}
 }

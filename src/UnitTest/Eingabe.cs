@@ -16,9 +16,10 @@ namespace Genea.UnitTest{
 	[TestFixture]
 	public class Eingabe: HauptForm{
 		/// <summary>
-		/// Removes the persons a failed run left behind.
+		/// Removes the test persons, also those a failed run left behind.
 		/// </summary>
 		[SetUp]
+		[TearDown]
 		public void Aufraeumen(){
 			Person vorlage = new Person();
 			vorlage.ImExporterSet = imExporterSet;
