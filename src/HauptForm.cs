@@ -83,6 +83,7 @@ namespace Genea
 		private System.Windows.Forms.Splitter splitterArbeitsbereich;
 
 		private StammbaumDarstellungsControl stammbaumDarstellungsControl;
+		private ObjektDetailControl objektDetailControl;
 		private TabPage tabPageArbeitsbereich;
 		private Hashtable einstellungen;
 		private Hashtable personen;
@@ -130,6 +131,15 @@ namespace Genea
 			// its contents replace the whole table.
 			benutzereinstellungenDefaultWerteSetzen();
 			benutzereinstellungenLaden();
+
+			// The tree display and the "Darstellung" tab share one options object; the "Person"
+			// tab shows the person clicked in the tree.
+			stammbaumDarstellungsControl.DarstellungsOptionen = stammbaumDarstellungOptionenAuswahlControl.DarstellungsOptionen;
+			stammbaumDarstellungOptionenAuswahlControl.OptionenGeaendert += new EventHandler(stammbaumDarstellungOptionenAuswahlControl_OptionenGeaendert);
+			objektDetailControl = new ObjektDetailControl();
+			objektDetailControl.Dock = DockStyle.Fill;
+			tabPageArbeitsbereichPerson.Controls.Add(objektDetailControl);
+			stammbaumDarstellungsControl.PersonAusgewaehlt += new EventHandler(stammbaumDarstellungsControl_PersonAusgewaehlt);
 
 			personen = new Hashtable();//<int,Person>
 			heiraten = new Hashtable();//<int,Heirat>
@@ -783,13 +793,18 @@ namespace Genea
 			if(!einstellungen.Contains("option-geschwister-anzeigen") || !einstellungen.Contains("option-halbgeschwister-anzeigen"))
 				throw new Exception("Eine der beide Optionen \"option-geschwister-anzeigen\" oder \"option-halbgeschwister-anzeigen\" wurde nicht in die \"einstellungen\"-Hashtable geschrieben.");
 
-			stammbaumErstellenDialog.ElementOptionen = new StammbaumElementOptionen((bool)einstellungen["option-geschwister-anzeigen"], (bool)einstellungen["option-halbgeschwister-anzeigen"]);
+			// Options read from config.xml are strings, the defaults are bool.
+			stammbaumErstellenDialog.ElementOptionen = new StammbaumElementOptionen(Convert.ToBoolean(einstellungen["option-geschwister-anzeigen"]), Convert.ToBoolean(einstellungen["option-halbgeschwister-anzeigen"]));
 
 			if(stammbaumErstellenDialog.ShowDialog() == DialogResult.OK)
 			{
-				stammbaum = new Stammbaum(stammbaumErstellenDialog.Person);
+				stammbaum = new Stammbaum(stammbaumErstellenDialog.Person, stammbaumErstellenDialog.ElementOptionen);
 				stammbaum.ImporterSet = imExporterSet.ImporterSet;
 				stammbaum.Erstellen();
+
+				this.menuItemStammbaumSpeichern.Enabled = true;
+				this.menuItemStammbaumSpeichernGEDCOM.Enabled = true;
+				this.stammbaumDarstellungsControl.StammbaumZeichnen(stammbaum);
 			}
 
 			// The options are written back even when the dialog is cancelled, so the user's last
@@ -799,12 +814,18 @@ namespace Genea
 			this.einstellungen.Remove("option-halbgeschwister-anzeigen");
 			this.einstellungen.Add("option-halbgeschwister-anzeigen", stammbaumErstellenDialog.ElementOptionen.HalbgeschwisterAnzeigen);
 
-			// Saving is enabled even after a cancel. In that case the display's Stammbaum becomes
-			// null, and the GEDCOM export then dereferences it.
-			this.menuItemStammbaumSpeichern.Enabled = true;
-			this.menuItemStammbaumSpeichernGEDCOM.Enabled = true;
-		
-			this.stammbaumDarstellungsControl.Stammbaum = stammbaum;
+		}
+
+		private void stammbaumDarstellungOptionenAuswahlControl_OptionenGeaendert(object sender, System.EventArgs e)
+		{
+			stammbaumDarstellungsControl.DarstellungsOptionen = stammbaumDarstellungOptionenAuswahlControl.DarstellungsOptionen;
+			stammbaumDarstellungsControl.StammbaumNeuZeichnen();
+		}
+
+		private void stammbaumDarstellungsControl_PersonAusgewaehlt(object sender, System.EventArgs e)
+		{
+			objektDetailControl.personAnzeigen(((PersonDarstellungsControl)sender).Person);
+			tabControlArbeitsbereich.SelectedTab = tabPageArbeitsbereichPerson;
 		}
 
 		private void menuItemProgrammBeenden_Click(object sender, System.EventArgs e)

@@ -41,10 +41,12 @@ namespace Genea.Stammbaumdarstellung
 				return heirat;
 			}
 
-			// Does not accept null: value, Braut, Braeutigam and Datum must all be set. The person
-			// objects are kept in Tag so callers can get them back from the text boxes.
+			// A null value is ignored, as in PersonDetailControl; otherwise Braut, Braeutigam and
+			// Datum must all be set. The person objects are kept in Tag so callers can get them
+			// back from the text boxes.
 			set
 			{
+				if (value == null) return;
 				heirat = value;
 				textBoxBraut.Tag = value.Braut;
 				textBoxBraut.Text = value.Braut.ToString();

@@ -21,18 +21,45 @@ namespace Genea.Stammbaumdarstellung
 
         private Person person;
         private ImExporterSet imExporterSet;
+        private Genea.Stammbaumdarstellung.StammbaumDarstellungOptionen darstellungsOptionen = new StammbaumDarstellungOptionen();
+
+        /// <summary>
+        /// Tritt ein, wenn der Kasten oder eine seiner Beschriftungen angeklickt wird.
+        /// </summary>
+        public event EventHandler Angeklickt;
 
         private System.ComponentModel.Container components = null;
 
         public PersonDarstellungsControl()
         {
             InitializeComponent();
+            // The labels cover the box, so they carry its menu and report its clicks.
+            this.ContextMenu = labelName.ContextMenu = labelAlter.ContextMenu = contextMenu;
+            this.Click += new EventHandler(kasten_Click);
+            labelName.Click += new EventHandler(kasten_Click);
+            labelAlter.Click += new EventHandler(kasten_Click);
         }
 
-        public PersonDarstellungsControl(Person P)
+        public PersonDarstellungsControl(Person P) : this()
         {
-            InitializeComponent();
             this.Person = P;
+        }
+
+        /// <summary>
+        /// Die Felder, die der Kasten unter dem Namen zeigt.
+        /// </summary>
+        public StammbaumDarstellungOptionen DarstellungsOptionen
+        {
+            get
+            {
+                return darstellungsOptionen;
+            }
+            set
+            {
+                darstellungsOptionen = value;
+                if (person != null)
+                    this.Person = person;
+            }
         }
 
         /// <summary>
@@ -49,7 +76,30 @@ namespace Genea.Stammbaumdarstellung
             {
                 person = value;
                 labelName.Text = person.Name;
-                labelAlter.Text = person.Alter.ToString();
+                // One line for each field the options switch on.
+                StammbaumDarstellungOptionen o = darstellungsOptionen;
+                string text = "";
+                if (o.GeschlechtAnzeigen)
+                    text += person.Geschlecht + "\n";
+                if (o.GeburtsdatumAnzeigen)
+                    text += "geb. " + person.Geburtsdatum + "\n";
+                if (o.GeburtsortAnzeigen)
+                    text += "in " + person.Geburtsadresse.Ort.Name + "\n";
+                if (o.GeburtsortAnschriftAnzeigen)
+                    text += person.Geburtsadresse.Anschrift + "\n";
+                if (o.TaufdatumAnzeigen)
+                    text += "getauft " + person.Taufdatum + "\n";
+                if (o.SterbedatumAnzeigen)
+                    text += "gest. " + person.Sterbedatum + "\n";
+                if (o.AlterAnzeigen)
+                    text += "Alter: " + person.Alter + "\n";
+                if (o.BerufAnzeigen)
+                    text += person.Beruf + "\n";
+                if (o.WohnortAnzeigen)
+                    text += "wohnhaft in " + person.Wohnadresse.Ort.Name + "\n";
+                if (o.WohnortAnschriftAnzeigen)
+                    text += person.Wohnadresse.Anschrift + "\n";
+                labelAlter.Text = text;
             }
         }
 
@@ -111,7 +161,7 @@ namespace Genea.Stammbaumdarstellung
             // 
             // labelAlter
             // 
-            this.labelAlter.Dock = System.Windows.Forms.DockStyle.Top;
+            this.labelAlter.Dock = System.Windows.Forms.DockStyle.Fill;
             this.labelAlter.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.labelAlter.Location = new System.Drawing.Point(0, 32);
             this.labelAlter.Name = "labelAlter";
@@ -137,6 +187,7 @@ namespace Genea.Stammbaumdarstellung
             // 
             this.menuItemEntfernen.Index = 1;
             this.menuItemEntfernen.Text = "Aus Stammbaum entfernen...";
+            this.menuItemEntfernen.Click += new System.EventHandler(this.menuItemEntfernen_Click);
             // 
             // menuItemBeziehungen
             // 
@@ -158,21 +209,25 @@ namespace Genea.Stammbaumdarstellung
             // 
             this.menuItemBeziehungenVaterFestlegen.Index = 1;
             this.menuItemBeziehungenVaterFestlegen.Text = "Vater festlegen...";
+            this.menuItemBeziehungenVaterFestlegen.Click += new System.EventHandler(this.menuItemBeziehungenVaterFestlegen_Click);
             // 
             // menuItemBeziehungenMutterFestlegen
             // 
             this.menuItemBeziehungenMutterFestlegen.Index = 2;
             this.menuItemBeziehungenMutterFestlegen.Text = "Mutter festlegen...";
+            this.menuItemBeziehungenMutterFestlegen.Click += new System.EventHandler(this.menuItemBeziehungenMutterFestlegen_Click);
             // 
             // menuItemBeziehungenPartnerHinzufuegen
             // 
             this.menuItemBeziehungenPartnerHinzufuegen.Index = 3;
             this.menuItemBeziehungenPartnerHinzufuegen.Text = "Partner hinzufügen...";
+            this.menuItemBeziehungenPartnerHinzufuegen.Click += new System.EventHandler(this.menuItemBeziehungenPartnerHinzufuegen_Click);
             // 
             // PersonDarstellungsControl
             // 
             this.Controls.Add(this.labelAlter);
             this.Controls.Add(this.labelName);
+            this.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.Name = "PersonDarstellungsControl";
             this.Size = new System.Drawing.Size(224, 144);
             this.ResumeLayout(false);
@@ -183,6 +238,7 @@ namespace Genea.Stammbaumdarstellung
         private void menuItemBearbeiten_Click(object sender, System.EventArgs e)
         {
             Eingabe.PersonBearbeitenDialog dialog = new Eingabe.PersonBearbeitenDialog(person);
+            dialog.ImExporterSet = this.ImExporterSet;
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 //PersonInformationsquelle muss dafür sorgen, dass alle Änderungen berücksichtigt werden
@@ -202,6 +258,7 @@ namespace Genea.Stammbaumdarstellung
             // Speichern runs even when the dialog is cancelled, so the unchanged person is saved
             // too.
             person.Speichern();
+            stammbaumNeuErstellen();
         }
 
         /// <summary>
@@ -234,7 +291,89 @@ namespace Genea.Stammbaumdarstellung
                 // saved person.
                 newPerson.Speichern();
                 person.Kinder.Add(newPerson);
+                stammbaumNeuErstellen();
             }
+        }
+
+        /// <summary>
+        /// Removes the person from the drawn tree; the stored data stay as they are.
+        /// </summary>
+        private void menuItemEntfernen_Click(object sender, System.EventArgs e)
+        {
+            if (MessageBox.Show(person.Name + " aus dem Stammbaum entfernen?", "Aus Stammbaum entfernen", MessageBoxButtons.YesNo) != DialogResult.Yes)
+                return;
+            StammbaumDarstellungsControl darstellung = this.Parent as StammbaumDarstellungsControl;
+            foreach (System.Collections.Hashtable ebene in darstellung.Stammbaum.Traversion.Ebenen)
+                ebene.Remove(person.Id);
+            darstellung.StammbaumNeuZeichnen();
+        }
+
+        private void menuItemBeziehungenVaterFestlegen_Click(object sender, System.EventArgs e)
+        {
+            Person vater = personAuswaehlen("Vater festlegen", Geschlecht.Maennlich);
+            if (vater == null)
+                return;
+            person.Vater = vater;
+            person.Speichern();
+            stammbaumNeuErstellen();
+        }
+
+        private void menuItemBeziehungenMutterFestlegen_Click(object sender, System.EventArgs e)
+        {
+            Person mutter = personAuswaehlen("Mutter festlegen", Geschlecht.Weiblich);
+            if (mutter == null)
+                return;
+            person.Mutter = mutter;
+            person.Speichern();
+            stammbaumNeuErstellen();
+        }
+
+        /// <summary>
+        /// Stores a marriage of this person with the chosen partner of the other sex.
+        /// </summary>
+        private void menuItemBeziehungenPartnerHinzufuegen_Click(object sender, System.EventArgs e)
+        {
+            bool maennlich = person.Geschlecht == Geschlecht.Maennlich;
+            Person partner = personAuswaehlen("Partner hinzufügen", maennlich ? Geschlecht.Weiblich : Geschlecht.Maennlich);
+            if (partner == null)
+                return;
+            Heirat heirat = new Heirat();
+            heirat.ImExporterSet = this.ImExporterSet;
+            heirat.Braeutigam = maennlich ? person : partner;
+            heirat.Braut = maennlich ? partner : person;
+            heirat.Datum = Datum.UnbekanntesDatum;
+            heirat.Speichern();
+            stammbaumNeuErstellen();
+        }
+
+        /// <summary>
+        /// Lets the user choose a stored person of the given sex; null when cancelled.
+        /// </summary>
+        private Person personAuswaehlen(string titel, Geschlecht geschlecht)
+        {
+            Eingabe.PersonAuswahlDialog dialog = new Eingabe.PersonAuswahlDialog(this.ImExporterSet);
+            dialog.Text = titel;
+            dialog.ZeigeUnbekanntePerson = false;
+            dialog.Geschlecht = geschlecht;
+            return dialog.ShowDialog() == DialogResult.OK ? dialog.Person : null;
+        }
+
+        /// <summary>
+        /// Builds the shown tree again from the stored data, so it shows the change.
+        /// </summary>
+        private void stammbaumNeuErstellen()
+        {
+            StammbaumDarstellungsControl darstellung = this.Parent as StammbaumDarstellungsControl;
+            if (darstellung == null || darstellung.Stammbaum == null)
+                return;
+            darstellung.Stammbaum.Erstellen();
+            darstellung.StammbaumNeuZeichnen();
+        }
+
+        private void kasten_Click(object sender, System.EventArgs e)
+        {
+            if (Angeklickt != null)
+                Angeklickt(this, e);
         }
 
     }

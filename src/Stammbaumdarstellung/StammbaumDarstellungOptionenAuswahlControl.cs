@@ -85,6 +85,10 @@ namespace Genea.Stammbaumdarstellung
 
 			// Erstelle den Benutzereigenen Eintrag
 			StammbaumDarstellungOptionen optionen3 = new StammbaumDarstellungOptionen();
+			// Zeige die Benutzerdefinierten Einstellungen
+			// After the presets, so "Benutzerdefiniert" ends up at Count - 1, the index that the
+			// handlers below select for a set matching no preset.
+			comboBoxVoreinstellungen.Items.Add("Benutzerdefiniert");
 			// The custom set becomes current before its defaults are set. The two assignments
 			// below therefore raise WertGeaendert through the handler subscribed here, and the
 			// matching check boxes get ticked.
@@ -94,10 +98,7 @@ namespace Genea.Stammbaumdarstellung
 			optionen3.GeburtsdatumAnzeigen = true;
 			optionen3.SterbedatumAnzeigen = true;
 
-			// Zeige die Benutzerdefinierten Einstellungen
-			comboBoxVoreinstellungen.Items.Add("Benutzerdefiniert");
-			// Until this Add the combo holds only the presets, so "Benutzerdefiniert" ends up at
-			// Count - 1. Selecting it fires SelectedIndexChanged, but that index is not below
+			// Selecting it fires SelectedIndexChanged, but that index is not below
 			// voreinstellungen.Count, so the custom set stays current.
 			comboBoxVoreinstellungen.SelectedIndex = comboBoxVoreinstellungen.Items.Count - 1;
 		}
@@ -129,15 +130,14 @@ namespace Genea.Stammbaumdarstellung
 				if(value == null)
 					return;
 
-				// The old set is unsubscribed first, so once it is replaced it no longer drives
-				// the check boxes.
-				if(optionen != null)
-					optionen.WertGeaendert -= new EventHandler(optionen_WertGeaendert);
-
 				// If the new set has the same flags as the current one, it is not adopted and the
 				// boxes are not synced again.
 				if(optionen == null || !optionen.Equals(value))
 				{
+					// The old set is unsubscribed only when it is replaced, so once replaced it no
+					// longer drives the check boxes.
+					if(optionen != null)
+						optionen.WertGeaendert -= new EventHandler(optionen_WertGeaendert);
 					optionen = value;
 					optionen.WertGeaendert += new EventHandler(optionen_WertGeaendert);
 
@@ -162,6 +162,7 @@ namespace Genea.Stammbaumdarstellung
 					foreach(StammbaumDarstellungOptionen sdo in voreinstellungen)
 						if(sdo.Equals(optionen))
 							comboBoxVoreinstellungen.SelectedIndex = comboBoxVoreinstellungen.Items.IndexOf(optionen);
+					optionenGeaendertAusloesen();
 				}
 			}
 		}
@@ -377,6 +378,13 @@ namespace Genea.Stammbaumdarstellung
 			foreach(StammbaumDarstellungOptionen sdo in voreinstellungen)
 				if(optionen.Equals(sdo))
 					comboBoxVoreinstellungen.SelectedIndex = comboBoxVoreinstellungen.Items.IndexOf(sdo);
+			optionenGeaendertAusloesen();
+		}
+
+		private void optionenGeaendertAusloesen()
+		{
+			if(OptionenGeaendert != null)
+				OptionenGeaendert(this, new EventArgs());
 		}
 
 		private void checkBoxGeburtsdatum_CheckedChanged(object sender, EventArgs e)

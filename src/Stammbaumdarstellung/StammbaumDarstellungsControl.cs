@@ -36,6 +36,12 @@ namespace Genea.Stammbaumdarstellung
 		#endregion
 
 		/// <summary>
+		/// Tritt ein, wenn eine Person im Stammbaum angeklickt wurde; der Sender ist ihr
+		/// PersonDarstellungsControl.
+		/// </summary>
+		public event System.EventHandler PersonAusgewaehlt;
+
+		/// <summary>
 		/// Initialisiert eine neue Instanz der StammbaumDarstellungsControl-Klasse
 		/// </summary>
 		public StammbaumDarstellungsControl()
@@ -95,8 +101,40 @@ namespace Genea.Stammbaumdarstellung
 		/// <param name="Baum">Der darzustellenden Stammbaum</param>
 		public void StammbaumZeichnen(Stammbaum Baum)
 		{
-			// This only stores the tree. Nothing here triggers a repaint.
+			// One box per known person, one row per generation of the traversion, the oldest
+			// generation on top. A person found on several generations is drawn once.
 			stammbaum = Baum;
+			this.Controls.Clear();
+			if (Baum == null || Baum.Traversion == null)
+				return;
+			this.AutoScroll = true;
+			Hashtable gezeichnet = new Hashtable();
+			int zeile = 0;
+			for (int ebene = Baum.Traversion.Ebenen.Count - 1; ebene >= 0; ebene--)
+			{
+				int spalte = 0;
+				foreach (Person person in ((Hashtable)Baum.Traversion.Ebenen[ebene]).Values)
+				{
+					if (person == Person.UnbekanntePerson || gezeichnet.Contains(person.Id))
+						continue;
+					gezeichnet.Add(person.Id, person);
+					PersonDarstellungsControl kasten = new PersonDarstellungsControl();
+					kasten.ImExporterSet = person.ImExporterSet;
+					kasten.DarstellungsOptionen = darstellungsOptionen;
+					kasten.Person = person;
+					kasten.Location = new Point(8 + spalte++ * (kasten.Width + 8), 8 + zeile * (kasten.Height + 16));
+					kasten.Angeklickt += new System.EventHandler(kasten_Angeklickt);
+					this.Controls.Add(kasten);
+				}
+				if (spalte > 0)
+					zeile++;
+			}
+		}
+
+		private void kasten_Angeklickt(object sender, System.EventArgs e)
+		{
+			if (PersonAusgewaehlt != null)
+				PersonAusgewaehlt(sender, e);
 		}
 
 		/// <summary>
@@ -104,8 +142,8 @@ namespace Genea.Stammbaumdarstellung
 		/// </summary>
 		public void StammbaumNeuZeichnen()
 		{
-			// The tree is passed back into StammbaumZeichnen, so this does no more than that
-			// method.
+			// The tree is passed back into StammbaumZeichnen, which builds the boxes again with the
+			// current options.
 			StammbaumZeichnen(stammbaum);
 		}
 		#endregion

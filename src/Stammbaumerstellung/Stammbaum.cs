@@ -41,6 +41,7 @@ namespace Genea.Stammbaumerstellung
 			// Must be set before Start: analysierePerson reads ImporterSet.HeiratImporter and
 			// PersonImporter without a null check.
 			traversion.ImporterSet=ImporterSet;
+			traversion.ElementOptionen=ElementOptionen;
 			traversion.FamilieGefunden += new FamilieGefundenEventHandler(traversion_FamilieGefunden);
 			traversion.NeueFamilieGefunden += new FamilieGefundenEventHandler(traversion_NeueFamilieGefunden);
 			traversion.NeuePersonGefunden += new PersonGefundenEventHandler(traversion_NeuePersonGefunden);

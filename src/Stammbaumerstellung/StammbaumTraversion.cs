@@ -105,6 +105,7 @@ namespace Genea.Stammbaumerstellung
 		/// </summary>
 		private ArrayList ebenen;
 		public ImporterSet importerSet;
+		private StammbaumElementOptionen elementOptionen;
 		#endregion
 		#region Konstruktoren
 		/// <summary>
@@ -145,6 +146,21 @@ namespace Genea.Stammbaumerstellung
 			set
 			{
 				importerSet=value;
+			}
+		}
+		/// <summary>
+		/// Ob die Geschwister und Halbgeschwister der Person gesucht werden; ohne Optionen werden
+		/// alle gesucht
+		/// </summary>
+		public StammbaumElementOptionen ElementOptionen
+		{
+			get
+			{
+				return elementOptionen;
+			}
+			set
+			{
+				elementOptionen=value;
 			}
 		}
 		///<summary>Die Ebenen, bzw. Indexierung der Personen</summary>
@@ -210,15 +226,21 @@ namespace Genea.Stammbaumerstellung
 			}
 
 			ArrayList geschwister=new ArrayList();
-			// Siblings stay on the same level as P; parents go to EbenenNr+1.
+			// Siblings stay on the same level as P; parents go to EbenenNr+1. The options decide only
+			// about the start person's own siblings on level 0.
+			bool alleGeschwister=EbenenNr>0||elementOptionen==null;
 			foreach (Person p in P.Geschwister)
 			{
+				if (!alleGeschwister&&!elementOptionen.GeschwisterAnzeigen)
+					break;
 				personGefunden(p,EbenenNr,PersonenBeziehungen.Geschwister,P);
 				geschwister.Add(p);
 			}
 			//Halbgeschwister
 			foreach (Person p in P.Halbgeschwister)
 			{
+				if (!alleGeschwister&&!elementOptionen.HalbgeschwisterAnzeigen)
+					break;
 				personGefunden(p,EbenenNr,PersonenBeziehungen.Halbgeschwister,P);
 				geschwister.Add(p);
 			}
