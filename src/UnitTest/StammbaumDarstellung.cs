@@ -1,0 +1,119 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Genea;
+using Genea.Stammbaumerstellung;
+using Genea.Stammbaumdarstellung;
+
+namespace Genea.UnitTest{
+	/// <summary>
+	/// Der Stammbaum einer gespeicherten Familie, gezeichnet wie in HauptForm.
+	/// </summary>
+	[TestFixture]
+	public class StammbaumDarstellung: HauptForm{
+		Person opa, oma, vater, mutter, person, schwester, halbbruder, zweiteFrau;
+
+		[OneTimeSetUp]
+		public void FamilieSpeichern(){
+			opa = neuePerson("Opa", Geschlecht.Maennlich, null, null);
+			oma = neuePerson("Oma", Geschlecht.Weiblich, null, null);
+			vater = neuePerson("Vater", Geschlecht.Maennlich, opa, oma);
+			mutter = neuePerson("Mutter", Geschlecht.Weiblich, null, null);
+			zweiteFrau = neuePerson("Zweitfrau", Geschlecht.Weiblich, null, null);
+			person = neuePerson("Ich", Geschlecht.Maennlich, vater, mutter);
+			schwester = neuePerson("Schwester", Geschlecht.Weiblich, vater, mutter);
+			halbbruder = neuePerson("Halbbruder", Geschlecht.Maennlich, vater, zweiteFrau);
+		}
+
+		[OneTimeTearDown]
+		public void FamilieLoeschen(){
+			foreach(Person p in new Person[]{opa, oma, vater, mutter, zweiteFrau, person, schwester, halbbruder})
+				p.Loeschen();
+		}
+
+		/// <summary>
+		/// One box per person, one row per generation, the oldest on top; the sibling options
+		/// decide about the person's sister and half-brother (with his mother).
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteStammbaumZeichnen(){
+			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)privat(this, "stammbaumDarstellungsControl");
+			darstellung.StammbaumZeichnen(stammbaum(true, false));
+			Hashtable kaesten = kaestenNachName(darstellung);
+			CollectionAssert.AreEquivalent(new string[]{"Opa", "Oma", "Vater", "Mutter", "Ich", "Schwester"}, kaesten.Keys);
+			Assert.AreEqual(kaesten["Opa"], kaesten["Oma"]);
+			Assert.Less((int)kaesten["Opa"], (int)kaesten["Vater"]);
+			Assert.AreEqual(kaesten["Vater"], kaesten["Mutter"]);
+			Assert.Less((int)kaesten["Vater"], (int)kaesten["Ich"]);
+			Assert.AreEqual(kaesten["Ich"], kaesten["Schwester"]);
+
+			darstellung.StammbaumZeichnen(stammbaum(false, false));
+			CollectionAssert.AreEquivalent(new string[]{"Opa", "Oma", "Vater", "Mutter", "Ich"}, kaestenNachName(darstellung).Keys);
+
+			darstellung.StammbaumZeichnen(stammbaum(true, true));
+			CollectionAssert.AreEquivalent(new string[]{"Opa", "Oma", "Vater", "Mutter", "Zweitfrau", "Ich", "Schwester", "Halbbruder"}, kaestenNachName(darstellung).Keys);
+		}
+
+		/// <summary>
+		/// A check box of the "Darstellung" tab reaches the drawn boxes at once.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteOptionAendern(){
+			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)privat(this, "stammbaumDarstellungsControl");
+			CheckBox geschlecht = (CheckBox)privat(privat(this, "stammbaumDarstellungOptionenAuswahlControl"), "checkBoxGeschlecht");
+			geschlecht.Checked = false;
+			darstellung.StammbaumZeichnen(stammbaum(false, false));
+			StringAssert.DoesNotContain("Männlich", text(darstellung, "Ich"));
+			geschlecht.Checked = true;
+			StringAssert.Contains("Männlich", text(darstellung, "Ich"));
+			geschlecht.Checked = false;
+		}
+
+		private Stammbaum stammbaum(bool geschwister, bool halbgeschwister){
+			Stammbaum baum = new Stammbaum(person, new StammbaumElementOptionen(geschwister, halbgeschwister));
+			baum.ImporterSet = imExporterSet.ImporterSet;
+			baum.Erstellen();
+			return baum;
+		}
+
+		/// <summary>
+		/// The drawn boxes by first name, each with its row position.
+		/// </summary>
+		private static Hashtable kaestenNachName(Control darstellung){
+			Hashtable kaesten = new Hashtable();
+			foreach(PersonDarstellungsControl kasten in darstellung.Controls)
+				kaesten.Add(kasten.Person.Vorname, kasten.Top);
+			return kaesten;
+		}
+
+		private static string text(Control darstellung, string vorname){
+			foreach(PersonDarstellungsControl kasten in darstellung.Controls)
+				if(kasten.Person.Vorname == vorname)
+					return ((Label)privat(kasten, "labelAlter")).Text;
+			return null;
+		}
+
+		private static object privat(object objekt, string feld){
+			FieldInfo info = null;
+			for(Type typ = objekt.GetType(); info == null; typ = typ.BaseType)
+				info = typ.GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance);
+			return info.GetValue(objekt);
+		}
+
+		private Person neuePerson(string vorname, Geschlecht geschlecht, Person vater, Person mutter){
+			Person p = new Person();
+			p.ImExporterSet = imExporterSet;
+			p.Vorname = vorname;
+			p.NachnameBeiGeburt = "Baumtest";
+			p.Geschlecht = geschlecht;
+			p.Vater = vater ?? Person.UnbekanntePerson;
+			p.Mutter = mutter ?? Person.UnbekanntePerson;
+			p.Speichern();
+			return p;
+		}
+	}
+}
