@@ -141,10 +141,13 @@ namespace Genea{
 		}
 
 		/// <summary>
-		/// Konvertiert Strings implizit ins Datum.
+		/// Konvertiert Strings implizit ins Datum. Ein gänzlich unbekanntes Datum ("00000000")
+		/// wird zum gemeinsamen UnbekanntesDatum.
 		/// </summary>
 		public static implicit operator Datum(String D){
-			return new Datum(D);
+			Datum datum = new Datum(D);
+			if(datum.Jahr == 0 && datum.Monat == 0 && datum.Tag == 0)return UnbekanntesDatum;
+			return datum;
 		}
 
 		/// <summary>

@@ -57,7 +57,10 @@ namespace Genea.Eingabe
 			get
 			{
 				// Each part is read from its spinner. Tag ranges 0..31, Monat 0..12 and Jahr
-				// 0..3000, so a zero part can reach Datum.
+				// 0..3000, so a zero part can reach Datum; all three at 0 give the shared
+				// UnbekanntesDatum.
+				if (this.numericUpDownTag.Value == 0 && this.numericUpDownMonat.Value == 0 && this.numericUpDownJahr.Value == 0)
+					return Datum.UnbekanntesDatum;
 				return new Datum(
 					(int) this.numericUpDownTag.Value,
 					(int) this.numericUpDownMonat.Value,

@@ -59,10 +59,21 @@ namespace Genea.UnitTest{
 					File.Exists("test.ged"),
 		          	"Die GEDCOM-Datei \"test.ged\" wurde nicht erstellt.");
 		}
+		/// <summary>
+		/// Die geschriebene Datei gleicht der Vorlage "Vorlage.ged", bis auf die Zeilen mit der
+		/// Exportzeit. Sie wird über eine längere alte Datei geschrieben, von der nichts bleibt.
+		/// </summary>
 		[Test]
 		[Category("gedcom")]
-		[Ignore("Test noch nicht implementiert weil: (a) GEDCOM Exporter noch nicht auf neue StammbaumTraversion umgestellt und (b) die Vorlagendateinoch nicht erstellt worden ist.")]
 		public void TesteSchreibergebnis(){
+			File.WriteAllText("ergebnis.ged", new String('x', 5000));
+			new StammbaumGEDCOMExporter(new FileInfo("ergebnis.ged")).ObjektSpeichern(new Stammbaum(person));
+			string[] vorlage = File.ReadAllLines("Vorlage.ged");
+			string[] ergebnis = File.ReadAllLines("ergebnis.ged");
+			Assert.AreEqual(vorlage.Length, ergebnis.Length);
+			for(int i = 0; i < vorlage.Length; i++)
+				if(!vorlage[i].StartsWith("1 DATE") && !vorlage[i].StartsWith("2 TIME"))
+					Assert.AreEqual(vorlage[i], ergebnis[i], "Zeile " + (i + 1));
 		}
 		#endregion
 		public static void Main(){

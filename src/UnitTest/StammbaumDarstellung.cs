@@ -14,6 +14,7 @@ namespace Genea.UnitTest{
 	[TestFixture]
 	public class StammbaumDarstellung: HauptForm{
 		Person opa, oma, vater, mutter, person, schwester, halbbruder, zweiteFrau;
+		Heirat heirat;
 
 		[OneTimeSetUp]
 		public void FamilieSpeichern(){
@@ -25,10 +26,17 @@ namespace Genea.UnitTest{
 			person = neuePerson("Ich", Geschlecht.Maennlich, vater, mutter);
 			schwester = neuePerson("Schwester", Geschlecht.Weiblich, vater, mutter);
 			halbbruder = neuePerson("Halbbruder", Geschlecht.Maennlich, vater, zweiteFrau);
+			heirat = new Heirat();
+			heirat.ImExporterSet = imExporterSet;
+			heirat.Braeutigam = vater;
+			heirat.Braut = mutter;
+			heirat.Datum = new Datum(9, 10, 1879);
+			heirat.Speichern();
 		}
 
 		[OneTimeTearDown]
 		public void FamilieLoeschen(){
+			heirat.Loeschen();
 			foreach(Person p in new Person[]{opa, oma, vater, mutter, zweiteFrau, person, schwester, halbbruder})
 				p.Loeschen();
 		}
@@ -71,6 +79,27 @@ namespace Genea.UnitTest{
 			geschlecht.Checked = true;
 			StringAssert.Contains("Männlich", text(darstellung, "Ich"));
 			geschlecht.Checked = false;
+		}
+
+		/// <summary>
+		/// Stammbaum > Speichern > Im GEDCOM-Format: one INDI record per person of the shown
+		/// tree, one FAM record per family, the parents' one with their children and marriage.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteGEDCOMExport(){
+			new Genea.ImExport.GEDCOM.StammbaumGEDCOMExporter(new System.IO.FileInfo("familie.ged")).ObjektSpeichern(stammbaum(true, false));
+			string datei = System.IO.File.ReadAllText("familie.ged");
+			Assert.AreEqual(6, anzahl(datei, " INDI"));
+			Assert.AreEqual(2, anzahl(datei, "0 FAM"));
+			StringAssert.Contains("0 FAM\n1 HUSB @" + vater.Id + "@\n1 WIFE @" + mutter.Id + "@\n", datei.Replace("\r", ""));
+			StringAssert.Contains("1 CHIL @" + schwester.Id + "@", datei);
+			StringAssert.Contains("1 MARR\n2 DATE 1879 10 9\n", datei.Replace("\r", ""));
+			StringAssert.EndsWith("0 TRLR", datei.Trim());
+		}
+
+		private static int anzahl(string text, string teil){
+			return text.Split(new string[]{teil}, StringSplitOptions.None).Length - 1;
 		}
 
 		private Stammbaum stammbaum(bool geschwister, bool halbgeschwister){

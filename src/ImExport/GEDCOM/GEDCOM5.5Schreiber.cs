@@ -24,9 +24,8 @@ namespace Genea.ImExport.GEDCOM
 			if (file == null)
 				throw new NullReferenceException();
 
-			// OpenWrite does not truncate, so a shorter export over an older, longer file leaves
-			// the old tail bytes after TRLR.
-			stream = new StreamWriter(file.OpenWrite());
+			// Create truncates, so a shorter export over an older, longer file keeps nothing of it.
+			stream = new StreamWriter(file.Create());
 			this.exportOptionen = exportOptionen;
 		}
 

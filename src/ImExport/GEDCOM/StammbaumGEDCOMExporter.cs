@@ -41,6 +41,8 @@ namespace Genea.ImExport.GEDCOM
 			StammbaumTraversion traversion = new StammbaumTraversion (wurzel);
 			traversion.importerSet = (Baum as Stammbaum).ImporterSet;
 			optionen = (Baum as Stammbaum).ElementOptionen;
+			// The same options as the shown tree, so the file holds the persons shown.
+			traversion.ElementOptionen = optionen;
 
 			if (schreiber == null)
 				throw new NullReferenceException();
@@ -51,7 +53,8 @@ namespace Genea.ImExport.GEDCOM
 			// FAM records, then trailer.
 			schreiber.schreibeHeader();
 			
-			traversion.PersonGefunden += new PersonGefundenEventHandler (traversion_PersonGefunden);
+			// NeuePersonGefunden fires once per person, so each INDI record is written once.
+			traversion.NeuePersonGefunden += new PersonGefundenEventHandler (traversion_PersonGefunden);
 			traversion.Start();
 
 			foreach (Familie familie in traversion.GefundeFamilien)
@@ -113,7 +116,9 @@ namespace Genea.ImExport.GEDCOM
 
 		private void traversion_PersonGefunden(object sender, PersonGefundenEventArgs e)
 		{
-			schreiber.schreibePerson(e.Person);
+			// Unknown parents are found too, but have no record of their own.
+			if (e.Person != Person.UnbekanntePerson)
+				schreiber.schreibePerson(e.Person);
 		}
 
 
