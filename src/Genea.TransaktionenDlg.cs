@@ -39,18 +39,28 @@ namespace Genea
             personen = Personen;
             heiraten = Heiraten;
             orte = Orte;
+
+            // One line per object with its name and type; the object is kept as Tag.
+            foreach (Person p in personen)
+                listView1.Items.Add(new ListViewItem(new string[] { p.Name, "Person" })).Tag = p;
+            foreach (Heirat h in heiraten)
+                listView1.Items.Add(new ListViewItem(new string[] { h.Braeutigam.Name + " und " + h.Braut.Name, "Heirat" })).Tag = h;
+            foreach (Ort o in orte)
+                listView1.Items.Add(new ListViewItem(new string[] { o.ToString(), "Ort" })).Tag = o;
         }
         #region Properties
 
         /// <summary>
-        /// Returns null at present, so callers must expect a null selection even after the user
-        /// confirms.
+        /// The selected objects in list order: persons before the marriages that refer to them.
         /// </summary>
         public ISpeicherbar[] GewaehlteObjekte
         {
             get
             {
-                return null;
+                ISpeicherbar[] gewaehlt = new ISpeicherbar[listView1.SelectedItems.Count];
+                for (int i = 0; i < gewaehlt.Length; i++)
+                    gewaehlt[i] = (ISpeicherbar)listView1.SelectedItems[i].Tag;
+                return gewaehlt;
             }
         }
 

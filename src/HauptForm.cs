@@ -160,18 +160,16 @@ namespace Genea
 			datenbankStatusTexte.Add(ConnectionState.Fetching,"Verbindung zur Datenbank aufgebaut, Daten werden abgerufen");
 			datenbankStatusTexte.Add(ConnectionState.Open,"Verbindung zur Datenbank aufgebaut");
 
-			// The connection built here replaces the OdbcConnection created above, so the
-			// InfoMessage and StateChange handlers stay attached to the discarded instance. Status
-			// texts for the new connection are therefore set directly in zurDatenbankVerbinden.
+			// zurDatenbankVerbinden opens the OdbcConnection created above, so the InfoMessage and
+			// StateChange handlers stay attached to the one connection the program uses.
 			zurDatenbankVerbinden();
 
 			ortTransaktionen = new ArrayList();
 			personTransaktionen = new ArrayList();
 			heiratTransaktionen = new ArrayList();
 			
-			// The exporters and importers are constructed after zurDatenbankVerbinden, so they
-			// receive the connection it created. A reconnect through the settings dialog creates
-			// yet another connection, which these objects do not receive.
+			// The exporters and importers share the one connection, which a reconnect through the
+			// settings dialog opens again with the new settings.
 			ortExporter = new OrtDatenbankExporter(datenbankVerbindung, orte);
 			ortImporter = new OrtDatenbankImporter(datenbankVerbindung, orte);
 			heiratExporter = new HeiratDatenbankExporter(datenbankVerbindung,heiraten);
@@ -236,7 +234,7 @@ namespace Genea
 			// structure. The database name is fixed to genea.
 			try
 			{	string connectionString = "DRIVER={MySQL ODBC 3.51 Driver};SERVER="+einstellungen["db-server"]+";DATABASE=genea;UID=" + einstellungen["db-benutzername"] + ";PASSWORD=" + einstellungen["db-passwort"] + ";OPTION=3";
-				datenbankVerbindung = new OdbcConnection(connectionString);
+				datenbankVerbindung.ConnectionString = connectionString;
 				datenbankVerbindung.Open();
 				statusBar.Text = datenbankStatusTexte[ConnectionState.Open].ToString();
 			}
@@ -956,7 +954,11 @@ namespace Genea
 	
                                      if(heirat.Braut.Vater == Person.UnbekanntePerson)
 							heirat.Braut.Vater = heiratsDatenBearbeitenDialog.BrautVater;
-						heirat.Braut.Speichern();
+						// Without a database the partner waits in the offline list with the marriage.
+						if(personExporter.QuelleIstVerfuegbar)
+							heirat.Braut.Speichern();
+						else
+							personTransaktionsExpoter.ObjektSpeichern(heirat.Braut);
 					}
 
 					if(heirat.Braeutigam != Person.UnbekanntePerson)
@@ -965,7 +967,11 @@ namespace Genea
 							heirat.Braeutigam.Mutter = heiratsDatenBearbeitenDialog.BraeutigamMutter;
 						if(heirat.Braeutigam.Vater == Person.UnbekanntePerson)
 							heirat.Braeutigam.Vater = heiratsDatenBearbeitenDialog.BraeutigamVater;
-						heirat.Braeutigam.Speichern();
+						// Without a database the partner waits in the offline list with the marriage.
+						if(personExporter.QuelleIstVerfuegbar)
+							heirat.Braeutigam.Speichern();
+						else
+							personTransaktionsExpoter.ObjektSpeichern(heirat.Braeutigam);
 					}
 				}
 

@@ -220,7 +220,8 @@ namespace Genea.Eingabe
 			{
 				// Fallback without a data source: the user enters the person by hand, starting
 				// from the same presets.
-				Genea.Eingabe.PersonBearbeitenDialog PBF = new Genea.Eingabe.PersonBearbeitenDialog();
+				// The dialog works on a new person from the start, so its marriage list exists.
+				Genea.Eingabe.PersonBearbeitenDialog PBF = new Genea.Eingabe.PersonBearbeitenDialog(new Person());
 				PBF.Text = SuchFensterTitel;
 				PBF.Vorname = PEA.Vorname;
 				PBF.NachnameBeiGeburt = PEA.NachnameBeiGeburt;
@@ -236,6 +237,7 @@ namespace Genea.Eingabe
 					// A new Person is built from the edit dialog's fields. This includes Heiraten,
 					// which the arguments cannot preset.
 					Person P = new Person();
+					P.ImExporterSet = this.ImExporterSet;
 					P.Geburtsadresse = PBF.Geburtsadresse;
 					P.Geburtsdatum = PBF.Geburtsdatum;
 					P.Geschlecht = PBF.Geschlecht;

@@ -41,10 +41,11 @@ namespace Genea.ImExport.ArrayList
 		{
 			// Falls die ID des gegebenen ISpeicherbar bereits in der ArrayList
 			// gefunden wird, ist das bereits gespeichert, somit kann eine
-			// erneute Speicheroperation unterbleiben:
+			// erneute Speicheroperation unterbleiben. Noch nirgends gespeicherte
+			// Objekte haben alle die Id 0 und werden daher am Objekt selbst erkannt:
 			foreach ( ISpeicherbar spb in objekte )
 			{
-				if ( spb.Id == O.Id )
+				if ( spb.Id == O.Id && ( O.Id != 0 || spb == O ) )
 					return (0);
 			}
 

@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using NUnit.Framework;
+using Genea;
+using Genea.ImExport;
+using Genea.ImExport.ArrayList;
+
+namespace Genea.UnitTest{
+	/// <summary>
+	/// Einstellungen, Neuverbindung und die ohne Datenbank erfassten Daten, verbunden wie in
+	/// HauptForm.
+	/// </summary>
+	[TestFixture]
+	public class EinstellungenUndTransaktionen: HauptForm{
+		/// <summary>
+		/// A changed setting is written to config.xml and read back at the next start.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteEinstellungenSpeichern(){
+			string datei = Application.StartupPath + @"\config.xml";
+			Hashtable einstellungen = (Hashtable)privat("einstellungen");
+			einstellungen["lokal-speicherort"] = "/tmp";
+			try{
+				aufrufen("benutzereinstellungenSpeichern");
+				einstellungen["lokal-speicherort"] = "anders";
+				aufrufen("benutzereinstellungenLaden");
+				Assert.AreEqual("/tmp", ((Hashtable)privat("einstellungen"))["lokal-speicherort"]);
+			}
+			finally{
+				File.Delete(datei);
+			}
+		}
+
+		/// <summary>
+		/// A reconnect with changed settings reaches the importers and exporters.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteNeuVerbinden(){
+			Hashtable einstellungen = (Hashtable)privat("einstellungen");
+			string passwort = (string)einstellungen["db-passwort"];
+			einstellungen["db-passwort"] = "falsch";
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
+			Assert.IsFalse(personImporter.QuelleIstVerfuegbar);
+			einstellungen["db-passwort"] = passwort;
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
+			Assert.IsTrue(personImporter.QuelleIstVerfuegbar);
+			Assert.IsTrue(heiratExporter.QuelleIstVerfuegbar);
+		}
+
+		/// <summary>
+		/// Persons entered without a database all wait in the offline list; the dialog at exit
+		/// lists them and saves the chosen ones.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteTransaktionen(){
+			ArrayList liste = new ArrayList();
+			ObjektArrayListExporter offline = new ObjektArrayListExporter(liste);
+			Person geburt = neuePerson("Gerd");
+			Person tod = neuePerson("Tanja");
+			offline.ObjektSpeichern(geburt);
+			offline.ObjektSpeichern(tod);
+			offline.ObjektSpeichern(geburt);
+			Assert.AreEqual(2, liste.Count);
+
+			TransaktionenDialog dialog = new TransaktionenDialog((Person[])liste.ToArray(typeof(Person)), new Heirat[]{}, new Ort[]{});
+			dialog.Show();
+			ListView eintraege = (ListView)dialog.GetType().GetField("listView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+			Assert.AreEqual(2, eintraege.Items.Count);
+			Assert.AreEqual("Gerd Transaktionstest", eintraege.Items[0].Text);
+			eintraege.Items[1].Selected = true;
+			foreach(ISpeicherbar objekt in dialog.GewaehlteObjekte)
+				objekt.Speichern();
+			dialog.Close();
+
+			Assert.AreEqual(0, geburt.Id);
+			Assert.AreNotEqual(0, tod.Id);
+			tod.Loeschen();
+		}
+
+		private Person neuePerson(string vorname){
+			Person person = new Person();
+			person.ImExporterSet = imExporterSet;
+			person.Vorname = vorname;
+			person.NachnameBeiGeburt = "Transaktionstest";
+			return person;
+		}
+
+		private object privat(string feld){
+			return typeof(HauptForm).GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
+		}
+
+		private void aufrufen(string methode){
+			typeof(HauptForm).GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, null);
+		}
+	}
+}
