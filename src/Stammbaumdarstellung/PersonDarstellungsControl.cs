@@ -342,6 +342,9 @@ namespace Genea.Stammbaumdarstellung
             heirat.Braeutigam = maennlich ? person : partner;
             heirat.Braut = maennlich ? partner : person;
             heirat.Datum = Datum.UnbekanntesDatum;
+            // Both take the groom's surname, as the marriage dialog presets them.
+            heirat.NachnameNachHeiratBraut = heirat.Braeutigam.Nachname;
+            heirat.NachnameNachHeiratBraeutigam = heirat.Braeutigam.Nachname;
             heirat.Speichern();
             stammbaumNeuErstellen();
         }
