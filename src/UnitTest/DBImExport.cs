@@ -46,7 +46,7 @@ namespace Genea.UnitTest{
 			ortExporter.ObjektSpeichern(Ort);
 			// With the caches emptied (as after a restart), the loaded object comes from the
 			// database and not from memory.
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Ort = new Ort(9999,imExporterSet);
 			ortRef = (Ort)ortImporter.LadeAehnlicheObjekte(Ort)[0];
 			Assert.AreEqual("Komischdorf", ortRef.Name);
@@ -60,13 +60,13 @@ namespace Genea.UnitTest{
 			//Hier wird der Mann gestestet
 			Person person = initialisierePerson(true);
 			person.Speichern();
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Person verglPerson = (Person)personImporter.LadeAehnlicheObjekte(initialisierePerson(true))[0];
 			Assert.AreEqual(person, verglPerson);
 			Assert.AreEqual(person.Id, verglPerson.Id);
 			// Deleting removes the row, so the same search finds nothing afterwards.
 			verglPerson.Loeschen();
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Assert.AreEqual(0, personImporter.LadeAehnlicheObjekte(initialisierePerson(true)).Count);
 			if(ortRef != null)ortExporter.ObjektLoeschen(ortRef);
 		}
@@ -80,7 +80,7 @@ namespace Genea.UnitTest{
 			heirat.Braut.Speichern();
 			heirat.Braeutigam.Speichern();
 			heirat.Speichern();
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Person braut = (Person)personImporter.LadeObjekt(heirat.Braut.Id);
 			Assert.AreEqual(1, braut.Heiraten.Count);
 			Heirat geladen = (Heirat)braut.Heiraten[0];
@@ -112,7 +112,7 @@ namespace Genea.UnitTest{
 			Person bruder = neuePerson("Bernd", Geschlecht.Maennlich, vater, mutter);
 			Person halbschwester = neuePerson("Hanna", Geschlecht.Weiblich, vater, zweiteFrau);
 
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Person geladen = (Person)personImporter.LadeObjekt(kind.Id);
 			Assert.AreEqual("Fritz", geladen.Vater.Vorname);
 			Assert.AreEqual("Frieda", geladen.Mutter.Vorname);
@@ -146,30 +146,9 @@ namespace Genea.UnitTest{
 			person.Loeschen();
 		}
 
-		/// <summary>
-		/// Saves a person of the test family "Familientest" through the program's wiring.
-		/// </summary>
 		private Person neuePerson(string vorname, Geschlecht geschlecht, Person vater, Person mutter){
-			Person person = new Person();
-			person.ImExporterSet = imExporterSet;
-			person.Vorname = vorname;
-			person.NachnameBeiGeburt = "Familientest";
-			person.Geschlecht = geschlecht;
-			person.Vater = vater ?? Person.UnbekanntePerson;
-			person.Mutter = mutter ?? Person.UnbekanntePerson;
-			person.Speichern();
-			return person;
+			return Testhilfe.NeuePerson(imExporterSet, "Familientest", vorname, geschlecht, vater, mutter);
 		}
-
-		/// <summary>
-		/// Empties the shared object tables of HauptForm's importers and exporters, as a restart
-		/// would.
-		/// </summary>
-		private void cachesLeeren(){
-			foreach(ObjektImporter importer in new ObjektImporter[]{personImporter, heiratImporter, ortImporter})
-				((ObjektDatenbankImporter)importer).GeladeneObjekte.Clear();
-		}
-
 
 		/// <summary>
 		/// Runs the tests outside NUnit in a fixed order and ends with the same cleanup as the

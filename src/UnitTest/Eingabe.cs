@@ -15,17 +15,10 @@ namespace Genea.UnitTest{
 	/// </summary>
 	[TestFixture]
 	public class Eingabe: HauptForm{
-		/// <summary>
-		/// Removes the test persons, also those a failed run left behind.
-		/// </summary>
 		[SetUp]
 		[TearDown]
 		public void Aufraeumen(){
-			Person vorlage = new Person();
-			vorlage.ImExporterSet = imExporterSet;
-			vorlage.NachnameBeiGeburt = "Eingabetest";
-			foreach(Person p in personImporter.LadeAehnlicheObjekte(vorlage))
-				p.Loeschen();
+			Testhilfe.PersonenLoeschen(imExporterSet, "Eingabetest");
 		}
 
 		[Test]
@@ -49,7 +42,7 @@ namespace Genea.UnitTest{
 			person.Speichern();
 
 			// Bearbeiten after a restart: the edit dialog shows the stored birth with its place.
-			cachesLeeren();
+			Testhilfe.CachesLeeren(imExporterSet);
 			Person geladen = (Person)personImporter.LadeObjekt(person.Id);
 			dialog = new GeburtsdatenBearbeitenDialog(geladen);
 			Assert.AreEqual("Greta", dialog.Vorname);
@@ -77,7 +70,7 @@ namespace Genea.UnitTest{
 			HeiratsAuswahlDialog auswahl = new HeiratsAuswahlDialog(mann);
 			auswahl.Show();
 			Assert.IsNull(auswahl.Heirat);
-			ListView liste = (ListView)privat(auswahl, "heiratAuswahlControl");
+			ListView liste = (ListView)Testhilfe.Privat(auswahl, "heiratAuswahlControl");
 			Assert.AreEqual(1, liste.Items.Count);
 			liste.Items[0].Selected = true;
 			Assert.AreSame(heirat, auswahl.Heirat);
@@ -171,13 +164,9 @@ namespace Genea.UnitTest{
 			dialog.ZeigeUnbekanntePerson = false;
 			typeof(PersonAuswahlDialog).GetMethod("personenSuchen", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, null);
 			ArrayList personen = new ArrayList();
-			foreach(ListViewItem item in ((ListView)privat(dialog, "listViewPersonen")).Items)
+			foreach(ListViewItem item in ((ListView)Testhilfe.Privat(dialog, "listViewPersonen")).Items)
 				personen.Add(item.Tag);
 			return personen;
-		}
-
-		private static object privat(object objekt, string feld){
-			return objekt.GetType().GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);
 		}
 
 		private static Ort neuerOrt(long plz, string name){
@@ -188,18 +177,7 @@ namespace Genea.UnitTest{
 		}
 
 		private Person neuePerson(string vorname, Geschlecht geschlecht){
-			Person person = new Person();
-			person.ImExporterSet = imExporterSet;
-			person.Vorname = vorname;
-			person.NachnameBeiGeburt = "Eingabetest";
-			person.Geschlecht = geschlecht;
-			person.Speichern();
-			return person;
-		}
-
-		private void cachesLeeren(){
-			foreach(ObjektImporter importer in new ObjektImporter[]{personImporter, heiratImporter, ortImporter})
-				((ObjektDatenbankImporter)importer).GeladeneObjekte.Clear();
+			return Testhilfe.NeuePerson(imExporterSet, "Eingabetest", vorname, geschlecht, null, null);
 		}
 	}
 }

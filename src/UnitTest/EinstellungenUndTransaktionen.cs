@@ -22,13 +22,13 @@ namespace Genea.UnitTest{
 		[Category("db-abhaengig")]
 		public void TesteEinstellungenSpeichern(){
 			string datei = Application.StartupPath + @"\config.xml";
-			Hashtable einstellungen = (Hashtable)privat("einstellungen");
+			Hashtable einstellungen = (Hashtable)Testhilfe.Privat(this, "einstellungen");
 			einstellungen["lokal-speicherort"] = "/tmp";
 			try{
 				aufrufen("benutzereinstellungenSpeichern");
 				einstellungen["lokal-speicherort"] = "anders";
 				aufrufen("benutzereinstellungenLaden");
-				Assert.AreEqual("/tmp", ((Hashtable)privat("einstellungen"))["lokal-speicherort"]);
+				Assert.AreEqual("/tmp", ((Hashtable)Testhilfe.Privat(this, "einstellungen"))["lokal-speicherort"]);
 			}
 			finally{
 				File.Delete(datei);
@@ -41,7 +41,7 @@ namespace Genea.UnitTest{
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteNeuVerbinden(){
-			Hashtable einstellungen = (Hashtable)privat("einstellungen");
+			Hashtable einstellungen = (Hashtable)Testhilfe.Privat(this, "einstellungen");
 			string passwort = (string)einstellungen["db-passwort"];
 			einstellungen["db-passwort"] = "falsch";
 			aufrufen("datenbankVerbindungTrennen");
@@ -91,10 +91,6 @@ namespace Genea.UnitTest{
 			person.Vorname = vorname;
 			person.NachnameBeiGeburt = "Transaktionstest";
 			return person;
-		}
-
-		private object privat(string feld){
-			return typeof(HauptForm).GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
 		}
 
 		private void aufrufen(string methode){

@@ -15,11 +15,7 @@ namespace Genea.UnitTest{
 		[SetUp]
 		[TearDown]
 		public void Aufraeumen(){
-			Person vorlage = new Person();
-			vorlage.ImExporterSet = imExporterSet;
-			vorlage.NachnameBeiGeburt = "Personentest";
-			foreach(Person p in personImporter.LadeAehnlicheObjekte(vorlage))
-				p.Loeschen();
+			Testhilfe.PersonenLoeschen(imExporterSet, "Personentest");
 		}
 
 		/// <summary>
@@ -72,8 +68,8 @@ namespace Genea.UnitTest{
 			PersonBearbeitenDialog dialog = new PersonBearbeitenDialog(frau);
 			dialog.ImExporterSet = imExporterSet;
 			dialog.Show();
-			ListView heiraten = (ListView)privat(dialog, "heiratAuswahlControl");
-			ListView kinder = (ListView)privat(dialog, "kinderAuswahlControl1");
+			ListView heiraten = (ListView)Testhilfe.Privat(dialog, "heiratAuswahlControl");
+			ListView kinder = (ListView)Testhilfe.Privat(dialog, "kinderAuswahlControl1");
 			Assert.AreEqual(1, heiraten.Items.Count);
 			Assert.AreEqual(1, kinder.Items.Count);
 			Assert.AreSame(kind, kinder.Items[0].Tag);
@@ -96,19 +92,8 @@ namespace Genea.UnitTest{
 			dialog.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[]{dialog, EventArgs.Empty});
 		}
 
-		private static object privat(object objekt, string feld){
-			return objekt.GetType().GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objekt);
-		}
-
 		private Person neuePerson(string vorname, Geschlecht geschlecht, Person mutter){
-			Person person = new Person();
-			person.ImExporterSet = imExporterSet;
-			person.Vorname = vorname;
-			person.NachnameBeiGeburt = "Personentest";
-			person.Geschlecht = geschlecht;
-			person.Mutter = mutter ?? Person.UnbekanntePerson;
-			person.Speichern();
-			return person;
+			return Testhilfe.NeuePerson(imExporterSet, "Personentest", vorname, geschlecht, null, mutter);
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace Genea.UnitTest{
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteStammbaumZeichnen(){
-			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)privat(this, "stammbaumDarstellungsControl");
+			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)Testhilfe.Privat(this, "stammbaumDarstellungsControl");
 			darstellung.StammbaumZeichnen(stammbaum(true, false));
 			Hashtable kaesten = kaestenNachName(darstellung);
 			CollectionAssert.AreEquivalent(new string[]{"Opa", "Oma", "Vater", "Mutter", "Ich", "Schwester"}, kaesten.Keys);
@@ -71,8 +71,8 @@ namespace Genea.UnitTest{
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteOptionAendern(){
-			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)privat(this, "stammbaumDarstellungsControl");
-			CheckBox geschlecht = (CheckBox)privat(privat(this, "stammbaumDarstellungOptionenAuswahlControl"), "checkBoxGeschlecht");
+			StammbaumDarstellungsControl darstellung = (StammbaumDarstellungsControl)Testhilfe.Privat(this, "stammbaumDarstellungsControl");
+			CheckBox geschlecht = (CheckBox)Testhilfe.Privat(Testhilfe.Privat(this, "stammbaumDarstellungOptionenAuswahlControl"), "checkBoxGeschlecht");
 			geschlecht.Checked = false;
 			darstellung.StammbaumZeichnen(stammbaum(false, false));
 			StringAssert.DoesNotContain("Männlich", text(darstellung, "Ich"));
@@ -122,27 +122,12 @@ namespace Genea.UnitTest{
 		private static string text(Control darstellung, string vorname){
 			foreach(PersonDarstellungsControl kasten in darstellung.Controls)
 				if(kasten.Person.Vorname == vorname)
-					return ((Label)privat(kasten, "labelAlter")).Text;
+					return ((Label)Testhilfe.Privat(kasten, "labelAlter")).Text;
 			return null;
 		}
 
-		private static object privat(object objekt, string feld){
-			FieldInfo info = null;
-			for(Type typ = objekt.GetType(); info == null; typ = typ.BaseType)
-				info = typ.GetField(feld, BindingFlags.NonPublic | BindingFlags.Instance);
-			return info.GetValue(objekt);
-		}
-
 		private Person neuePerson(string vorname, Geschlecht geschlecht, Person vater, Person mutter){
-			Person p = new Person();
-			p.ImExporterSet = imExporterSet;
-			p.Vorname = vorname;
-			p.NachnameBeiGeburt = "Baumtest";
-			p.Geschlecht = geschlecht;
-			p.Vater = vater ?? Person.UnbekanntePerson;
-			p.Mutter = mutter ?? Person.UnbekanntePerson;
-			p.Speichern();
-			return p;
+			return Testhilfe.NeuePerson(imExporterSet, "Baumtest", vorname, geschlecht, vater, mutter);
 		}
 	}
 }
