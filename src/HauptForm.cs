@@ -791,8 +791,7 @@ namespace Genea
 			if(!einstellungen.Contains("option-geschwister-anzeigen") || !einstellungen.Contains("option-halbgeschwister-anzeigen"))
 				throw new Exception("Eine der beide Optionen \"option-geschwister-anzeigen\" oder \"option-halbgeschwister-anzeigen\" wurde nicht in die \"einstellungen\"-Hashtable geschrieben.");
 
-			// Options read from config.xml are strings, the defaults are bool.
-			stammbaumErstellenDialog.ElementOptionen = new StammbaumElementOptionen(Convert.ToBoolean(einstellungen["option-geschwister-anzeigen"]), Convert.ToBoolean(einstellungen["option-halbgeschwister-anzeigen"]));
+			stammbaumErstellenDialog.ElementOptionen = new StammbaumElementOptionen((bool)einstellungen["option-geschwister-anzeigen"], (bool)einstellungen["option-halbgeschwister-anzeigen"]);
 
 			if(stammbaumErstellenDialog.ShowDialog() == DialogResult.OK)
 			{

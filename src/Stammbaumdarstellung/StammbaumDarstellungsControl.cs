@@ -58,6 +58,9 @@ namespace Genea.Stammbaumdarstellung
 			// and death dates are shown.
 			darstellungsOptionen.SterbedatumAnzeigen = true;
 
+			// Ein großer Stammbaum wird gerollt
+			this.AutoScroll = true;
+
 			// Die Stapel mit den Aktionen
 			aktionenStack = new System.Collections.Stack();
 			undoStack = new System.Collections.Stack();
@@ -107,7 +110,6 @@ namespace Genea.Stammbaumdarstellung
 			this.Controls.Clear();
 			if (Baum == null || Baum.Traversion == null)
 				return;
-			this.AutoScroll = true;
 			Hashtable gezeichnet = new Hashtable();
 			int zeile = 0;
 			for (int ebene = Baum.Traversion.Ebenen.Count - 1; ebene >= 0; ebene--)
