@@ -229,11 +229,11 @@ namespace Genea
 
 		private void zurDatenbankVerbinden() 
 		{
-			// Server, user name and password are read from einstellungen and spliced into the ODBC
+			// Server, port, user name and password are read from einstellungen and spliced into the ODBC
 			// string unescaped. A value containing ';' or '}' would therefore change the string's
 			// structure. The database name is fixed to genea.
 			try
-			{	string connectionString = "DRIVER={MySQL ODBC 3.51 Driver};SERVER="+einstellungen["db-server"]+";DATABASE=genea;UID=" + einstellungen["db-benutzername"] + ";PASSWORD=" + einstellungen["db-passwort"] + ";OPTION=3";
+			{	string connectionString = "DRIVER={MySQL ODBC 3.51 Driver};SERVER="+einstellungen["db-server"]+";PORT="+einstellungen["db-port"]+";DATABASE=genea;UID=" + einstellungen["db-benutzername"] + ";PASSWORD=" + einstellungen["db-passwort"] + ";OPTION=3";
 				datenbankVerbindung.ConnectionString = connectionString;
 				datenbankVerbindung.Open();
 				statusBar.Text = datenbankStatusTexte[ConnectionState.Open].ToString();
@@ -252,9 +252,7 @@ namespace Genea
 			einstellungen = new Hashtable();
 
 			einstellungen.Add("db-server","localhost");
-			// db-port is stored and shown in the settings dialog but is not used in the connection
-			// string built in zurDatenbankVerbinden.
-			einstellungen.Add("db-port","100");
+			einstellungen.Add("db-port","3306");
 			einstellungen.Add("db-benutzername","genea");
 			einstellungen.Add("db-passwort","DB_PASSWORT_PLACEHOLDER");
 			einstellungen.Add("lokal-speicherort",Application.StartupPath);

@@ -36,7 +36,8 @@ namespace Genea.UnitTest{
 		}
 
 		/// <summary>
-		/// A reconnect with changed settings reaches the importers and exporters.
+		/// A reconnect with changed settings reaches the importers and exporters; a wrong password or
+		/// port gives no connection.
 		/// </summary>
 		[Test]
 		[Category("db-abhaengig")]
@@ -48,6 +49,11 @@ namespace Genea.UnitTest{
 			aufrufen("zurDatenbankVerbinden");
 			Assert.IsFalse(personImporter.QuelleIstVerfuegbar);
 			einstellungen["db-passwort"] = passwort;
+			einstellungen["db-port"] = 3307m;
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
+			Assert.IsFalse(personImporter.QuelleIstVerfuegbar);
+			einstellungen["db-port"] = 3306m;
 			aufrufen("datenbankVerbindungTrennen");
 			aufrufen("zurDatenbankVerbinden");
 			Assert.IsTrue(personImporter.QuelleIstVerfuegbar);
