@@ -149,8 +149,8 @@ namespace Genea
 		
 		public override string ToString ()
 		{
-			// Only the shared unknown instance, and no other object, prints as unknown.
-			if (this == UnbekannterOrt)
+			// The shared unknown instance and any place without PLZ and name print as unknown.
+			if (this == UnbekannterOrt || (this.PLZ == 0 && this.Name == ""))
 				return "Unbekannter Ort";
 			return this.PLZ + " " + this.Name;
 		}

@@ -35,7 +35,7 @@ namespace Genea.Eingabe
 		/// </summary>
 		public void LadeOrtPLZ()
 		{
-			// 0 counts as no postcode entered. The field accepts 0 to 9999. Without a reachable
+			// 0 counts as no postcode entered. The field accepts 0 to 99999. Without a reachable
 			// source nothing is looked up.
 			if (numericUpDownPLZ.Value != 0 && OrtImporter != null && OrtImporter.QuelleIstVerfuegbar)
 			{
@@ -195,7 +195,7 @@ namespace Genea.Eingabe
 			// 
 			this.numericUpDownPLZ.Location = new System.Drawing.Point(0, 16);
 			this.numericUpDownPLZ.Maximum = new System.Decimal(new int[] {
-																			 9999,
+																			 99999,
 																			 0,
 																			 0,
 																			 0});

@@ -500,7 +500,7 @@ namespace Genea
         }
 
         /// <summary>
-        /// Despite the name, this returns the marriage with the smallest Datum.
+        /// Returns the marriage with the latest Datum.
         /// </summary>
         private Heirat letzteHeirat
         {
@@ -511,15 +511,15 @@ namespace Genea
 
                 else
                 {
-                    Heirat frueheste = this.Heiraten[0] as Heirat;
+                    Heirat letzte = this.Heiraten[0] as Heirat;
 
                     foreach (Heirat h in Heiraten)
                     {
 
-                        if (h.Datum < frueheste.Datum)
-                            frueheste = h;
+                        if (letzte.Datum < h.Datum)
+                            letzte = h;
                     }
-                    return frueheste;
+                    return letzte;
                 }
             }
         }

@@ -21,9 +21,9 @@ namespace Genea.Eingabe
 		protected override void OnLeave(EventArgs e)
 		{
 			base.OnLeave (e);
-			// The first character and every character after a space become upper case; all others
-			// become lower case. For example, "anna VON müller-lüdenscheid" becomes "Anna Von
-			// Müller-lüdenscheid".
+			// The first character and every character after a space or a hyphen become upper case;
+			// all others become lower case. For example, "anna VON müller-lüdenscheid" becomes
+			// "Anna Von Müller-Lüdenscheid".
 			bool ersterBuchstabe = true;
 			int i = 0;
 			// Enumerates the text read at loop start, so reassigning Text inside the loop does not
@@ -43,7 +43,7 @@ namespace Genea.Eingabe
 					this.Text = new string(ch);
 				}
 				i++;
-				if (C == ' ')
+				if (C == ' ' || C == '-')
 					ersterBuchstabe = true;
 				else
 					ersterBuchstabe = false;

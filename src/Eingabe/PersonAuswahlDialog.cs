@@ -255,6 +255,7 @@ namespace Genea.Eingabe
 		private void personenSuchen()
 		{
 			this.listViewPersonen.Items.Clear();
+			this.buttonOk.Enabled = false;
 
 			//Unbekannte Person
 			if(this.ZeigeUnbekanntePerson)
@@ -575,7 +576,7 @@ namespace Genea.Eingabe
 			// labelTag
 			// 
 			this.labelTag.AutoSize = true;
-			this.labelTag.Location = new System.Drawing.Point(584, 24);
+			this.labelTag.Location = new System.Drawing.Point(464, 24);
 			this.labelTag.Name = "labelTag";
 			this.labelTag.Size = new System.Drawing.Size(24, 16);
 			this.labelTag.TabIndex = 18;
@@ -593,7 +594,7 @@ namespace Genea.Eingabe
 			// labelJahr
 			// 
 			this.labelJahr.AutoSize = true;
-			this.labelJahr.Location = new System.Drawing.Point(464, 24);
+			this.labelJahr.Location = new System.Drawing.Point(584, 24);
 			this.labelJahr.Name = "labelJahr";
 			this.labelJahr.Size = new System.Drawing.Size(26, 16);
 			this.labelJahr.TabIndex = 16;

@@ -81,6 +81,17 @@ namespace Genea.UnitTest{
 			Assert.AreEqual("Verheiratet", dialog.NachnameNachHochzeitBraut);
 			Assert.AreEqual("Eingabetest", dialog.NachnameNachHochzeitBraeutigam);
 			Assert.AreEqual("Hilde Verheiratet (geb. Eingabetest)", frau.Name);
+
+			// After a later second marriage she bears its surname.
+			Heirat zweite = new Heirat();
+			zweite.ImExporterSet = imExporterSet;
+			zweite.Braeutigam = mann;
+			zweite.Braut = frau;
+			zweite.Datum = new Datum(1930);
+			zweite.NachnameNachHeiratBraut = "Zweitname";
+			zweite.Speichern();
+			Assert.AreEqual("Hilde Zweitname (geb. Eingabetest)", frau.Name);
+			zweite.Loeschen();
 			heirat.Loeschen();
 			mann.Loeschen();
 			frau.Loeschen();
@@ -102,7 +113,7 @@ namespace Genea.UnitTest{
 
 		/// <summary>
 		/// The search by sex finds married and unmarried persons; a chosen partner narrows it to
-		/// the persons married to that partner.
+		/// the persons married to that partner, a date to the parts given, a place to its PLZ.
 		/// </summary>
 		[Test]
 		[Category("db-abhaengig")]
@@ -126,6 +137,20 @@ namespace Genea.UnitTest{
 			dialog.Partner = Person.UnbekanntePerson;
 			dialog.Geschlecht = Geschlecht.Unbekannt;
 			CollectionAssert.AreEquivalent(new Person[]{ledig, mann, frau}, suchen(dialog));
+
+			ledig.Geburtsdatum = new Datum(5, 7, 1853);
+			mann.Geburtsdatum = new Datum(1, 1, 1853);
+			frau.Wohnadresse = new Adresse(neuerOrt(44002, ""), "");
+			foreach(Person p in new Person[]{ledig, mann, frau})
+				p.Speichern();
+			dialog.GeburtsDatum = new Datum(5, 7, 1853);
+			CollectionAssert.AreEquivalent(new Person[]{ledig}, suchen(dialog));
+			dialog.GeburtsDatum = new Datum(1853);
+			CollectionAssert.AreEquivalent(new Person[]{ledig, mann}, suchen(dialog));
+			dialog.GeburtsDatum = Datum.UnbekanntesDatum;
+			dialog.Wohnadresse = frau.Wohnadresse;
+			CollectionAssert.AreEquivalent(new Person[]{frau}, suchen(dialog));
+			ortExporter.ObjektLoeschen(frau.Wohnadresse.Ort);
 			heirat.Loeschen();
 			foreach(Person p in new Person[]{ledig, mann, frau})
 				p.Loeschen();
@@ -138,17 +163,17 @@ namespace Genea.UnitTest{
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteOrtSuche(){
-			Ort ort = neuerOrt(1236, "Suchdorf");
+			Ort ort = neuerOrt(44236, "Suchdorf");
 			ortExporter.ObjektSpeichern(ort);
 			OrtControl feld = new OrtControl();
 			feld.OrtImporter = ortImporter;
-			feld.PLZ = 1236;
+			feld.PLZ = 44236;
 			feld.LadeOrtPLZ();
 			Assert.AreEqual("Suchdorf", feld.Ortsname);
 			feld.PLZ = 0;
 			feld.Ortsname = "Suchdorf";
 			feld.LadeOrtName();
-			Assert.AreEqual(1236, feld.PLZ);
+			Assert.AreEqual(44236, feld.PLZ);
 			Assert.AreEqual("Suchdorf", feld.Ortsname);
 			feld.PLZ = 0;
 			feld.Ortsname = "Nirgendwo";

@@ -48,15 +48,15 @@ namespace Genea.ImExport.Datenbank
             else
                 SQLBefehl += " 1 AND ";
 
-            if ( !Vorlage.Geburtsdatum.Equals(Datum.UnbekanntesDatum) )
+            if ( Vorlage.Geburtsdatum.ToDBString () != Datum.UnbekanntesDatum.ToDBString () )
             {
-                SQLBefehl += " person.geburtsdatum = ? AND ";
-                Parameter.Add ( Vorlage.Geburtsdatum.ToDBString () );
+                SQLBefehl += " person.geburtsdatum LIKE ? AND ";
+                Parameter.Add ( DBMuster ( Vorlage.Geburtsdatum ) );
             }
             else
                 SQLBefehl += " 1 AND ";
 
-            if ( !Vorlage.Geburtsadresse.Ort.Equals ( Ort.UnbekannterOrt ) )
+            if ( Vorlage.Geburtsadresse.Ort.PLZ != 0 )
             {
                 SQLBefehl += " person.geburtsort_id = ? AND ";
                 Parameter.Add ( Vorlage.Geburtsadresse.Ort.PLZ );
@@ -138,18 +138,18 @@ namespace Genea.ImExport.Datenbank
             else
                 SQLBefehl += " 1 AND ";
             
-            if ( !Vorlage.Sterbedatum.Equals ( Datum.UnbekanntesDatum ) )
+            if ( Vorlage.Sterbedatum.ToDBString () != Datum.UnbekanntesDatum.ToDBString () )
             {
-                SQLBefehl += " person.sterbedatum = ? AND ";
-                Parameter.Add ( Vorlage.Sterbedatum.ToDBString () );
+                SQLBefehl += " person.sterbedatum LIKE ? AND ";
+                Parameter.Add ( DBMuster ( Vorlage.Sterbedatum ) );
             }
             else
                 SQLBefehl += " 1 AND ";
 
-            if ( !Vorlage.Taufdatum.Equals ( Datum.UnbekanntesDatum ) )
+            if ( Vorlage.Taufdatum.ToDBString () != Datum.UnbekanntesDatum.ToDBString () )
             {
-                SQLBefehl += " person.taufdatum = ? AND ";
-                Parameter.Add ( Vorlage.Taufdatum.ToDBString () );
+                SQLBefehl += " person.taufdatum LIKE ? AND ";
+                Parameter.Add ( DBMuster ( Vorlage.Taufdatum ) );
             }
             else
                 SQLBefehl += " 1 AND ";
@@ -170,7 +170,7 @@ namespace Genea.ImExport.Datenbank
             else
                 SQLBefehl += " 1 AND ";
 
-            if ( !Vorlage.Wohnadresse.Ort.Equals ( Ort.UnbekannterOrt ) )
+            if ( Vorlage.Wohnadresse.Ort.PLZ != 0 )
             {
                 SQLBefehl += " person.wohnort_id = ? AND ";
                 Parameter.Add ( Vorlage.Wohnadresse.Ort.PLZ );
@@ -210,6 +210,15 @@ namespace Genea.ImExport.Datenbank
             ArrayList Ergebnis = new ArrayList ( HashtableErgebnis.Values );
 
             return Ergebnis;
+        }
+
+        /// <summary>
+        /// LIKE pattern for a date column: a 0 part of the date matches any value.
+        /// </summary>
+        private static String DBMuster ( Datum D )
+        {
+            String s = D.ToDBString ();
+            return ( D.Jahr == 0 ? "____" : s.Substring ( 0, 4 ) ) + ( D.Monat == 0 ? "__" : s.Substring ( 4, 2 ) ) + ( D.Tag == 0 ? "__" : s.Substring ( 6, 2 ) );
         }
 
         #endregion
