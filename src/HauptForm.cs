@@ -1481,7 +1481,7 @@ namespace Genea
 			// stammbaumDarstellungenVoreinstellungen. This holds only because
 			// menuItemAnsicht_Popup adds one item per preset in list order before appending the
 			// custom entry, so the preset items occupy indices 0..n-1.
-			this.stammbaumDarstellungOptionenAuswahlControl.DarstellungsOptionen = this.stammbaumDarstellungenVoreinstellungen[index] as StammbaumDarstellungOptionen;
+			this.stammbaumDarstellungOptionenAuswahlControl.DarstellungsOptionen = (this.stammbaumDarstellungenVoreinstellungen[index] as StammbaumDarstellungOptionen).Kopie();
 		}
 	}
 

@@ -352,17 +352,19 @@ namespace Genea
         }
 
         /// <summary>
-        /// Only years are used, so the age can be one too high before the birthday. A death year of
-        /// 0 means still alive; for example, born 1950 and died 2010 gives 60.
+        /// Counts full years when month and day are known on both dates, else only the years. A
+        /// death year of 0 means still alive; for example, born 1950 and died 2010 gives 60.
         /// </summary>
         public int Alter
         {
             get
             {
-                if (Sterbedatum.Jahr == 0)
-                    return Datum.Heute.Jahr - Geburtsdatum.Jahr;
-                else
-                    return Sterbedatum.Jahr - Geburtsdatum.Jahr;
+                Datum ende = Sterbedatum.Jahr == 0 ? Datum.Heute : Sterbedatum;
+                int alter = ende.Jahr - Geburtsdatum.Jahr;
+                if (ende.Monat != 0 && ende.Tag != 0 && Geburtsdatum.Monat != 0 && Geburtsdatum.Tag != 0 &&
+                    (ende.Monat < Geburtsdatum.Monat || (ende.Monat == Geburtsdatum.Monat && ende.Tag < Geburtsdatum.Tag)))
+                    alter--;
+                return alter;
             }
         }
 

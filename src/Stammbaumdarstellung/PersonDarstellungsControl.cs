@@ -100,6 +100,9 @@ namespace Genea.Stammbaumdarstellung
                 if (o.WohnortAnschriftAnzeigen)
                     text += person.Wohnadresse.Anschrift + "\n";
                 labelAlter.Text = text;
+                // The box grows with the lines, so none is cut off; rows are placed by its height.
+                int zeilen = text.Split('\n').Length;
+                this.ClientSize = new Size(this.ClientSize.Width, Math.Max(142, labelName.Height + zeilen * labelAlter.Font.Height));
             }
         }
 
@@ -275,8 +278,8 @@ namespace Genea.Stammbaumdarstellung
             // The child's birth surname is taken from this person's current surname, not from
             // NachnameBeiGeburt.
             dialog.NachnameBeiGeburt = person.Nachname;
-            // Only the year of this person's baptism date is carried over to the child.
-            dialog.Taufdatum = new Datum(person.Taufdatum.Jahr);
+            dialog.Taufdatum = new Datum(person.Geburtsdatum.Jahr + 23);
+            dialog.ZeigeUnbekanntePerson = false;
 
             if (dialog.ShowDialog() == DialogResult.OK)
             {
@@ -287,10 +290,8 @@ namespace Genea.Stammbaumdarstellung
                     newPerson.Vater = person;
                 else if (person.Geschlecht == Geschlecht.Weiblich)
                     newPerson.Mutter = person;
-                // The child is saved before it is added to Kinder, so the list gets an already
-                // saved person.
+                // Saving the child makes this person's list of children reload.
                 newPerson.Speichern();
-                person.Kinder.Add(newPerson);
                 stammbaumNeuErstellen();
             }
         }

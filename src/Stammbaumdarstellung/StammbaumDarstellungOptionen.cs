@@ -64,6 +64,16 @@ namespace Genea.Stammbaumdarstellung
 				WertGeaendert(this, new EventArgs());
 		}
 
+		/// <summary>
+		/// Gibt eine Kopie dieser Optionen ohne Ereignisempfänger zurück.
+		/// </summary>
+		public StammbaumDarstellungOptionen Kopie()
+		{
+			StammbaumDarstellungOptionen kopie = (StammbaumDarstellungOptionen)MemberwiseClone();
+			kopie.WertGeaendert = null;
+			return kopie;
+		}
+
 		#endregion
 
 		#region Zugriffsmethoden

@@ -439,10 +439,10 @@ namespace Genea.Stammbaumdarstellung
 		}
 		private void comboBoxVoreinstellungen_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// Only preset entries map into voreinstellungen. Choosing one makes that preset object
-			// itself the current set, so later check box edits change the preset instance.
+			// Only preset entries map into voreinstellungen. Choosing one makes a copy of it the
+			// current set, so later check box edits leave the preset as it is.
 			if(comboBoxVoreinstellungen.SelectedIndex < voreinstellungen.Count)
-				DarstellungsOptionen = voreinstellungen[comboBoxVoreinstellungen.SelectedIndex] as StammbaumDarstellungOptionen;
+				DarstellungsOptionen = (voreinstellungen[comboBoxVoreinstellungen.SelectedIndex] as StammbaumDarstellungOptionen).Kopie();
 		}
 	}
 }

@@ -39,6 +39,9 @@ namespace Genea.UnitTest{
 			person = new Person("Martina", "Musterfrau", i);
 			person.Mutter = new Person("Marianne", "Mustermutter", i+1);
 			person.Vater = new Person("Martin", "Mustervater", i+2);
+			// A birth date is written day first; a birthplace without a date still gets BIRT.
+			person.Geburtsdatum = new Datum(12, 9, 1978);
+			person.Vater.Geburtsadresse = new Adresse(Ort.UnbekannterOrt, "Beispielgasse 1");
 			// Wrapping an array of three nulls gives a list of size 3, so the indexed assignments
 			// below are valid.
 			person.Kinder = new ArrayList(new Person[3]);

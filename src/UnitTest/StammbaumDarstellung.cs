@@ -82,6 +82,37 @@ namespace Genea.UnitTest{
 		}
 
 		/// <summary>
+		/// A preset chosen in the "Darstellung" tab is taken over as a copy, so a check box
+		/// changes the current set and not the preset.
+		/// </summary>
+		[Test]
+		public void TesteVoreinstellungBleibt(){
+			object auswahl = Testhilfe.Privat(this, "stammbaumDarstellungOptionenAuswahlControl");
+			ComboBox voreinstellungen = (ComboBox)Testhilfe.Privat(auswahl, "comboBoxVoreinstellungen");
+			CheckBox beruf = (CheckBox)Testhilfe.Privat(auswahl, "checkBoxBeruf");
+			voreinstellungen.SelectedIndex = 1;
+			beruf.Checked = false;
+			Assert.AreEqual("Benutzerdefiniert", voreinstellungen.Text);
+			voreinstellungen.SelectedIndex = 1;
+			Assert.IsTrue(beruf.Checked);
+		}
+
+		/// <summary>
+		/// The age counts full years when month and day are known, only years otherwise.
+		/// </summary>
+		[Test]
+		public void TesteAlter(){
+			Person p = new Person();
+			p.Geburtsdatum = new Datum(8, 8, 1921);
+			p.Sterbedatum = new Datum(30, 3, 1999);
+			Assert.AreEqual(77, p.Alter);
+			p.Sterbedatum = new Datum(8, 8, 1999);
+			Assert.AreEqual(78, p.Alter);
+			p.Sterbedatum = new Datum(1999);
+			Assert.AreEqual(78, p.Alter);
+		}
+
+		/// <summary>
 		/// Stammbaum > Speichern > Im GEDCOM-Format: one INDI record per person of the shown
 		/// tree, one FAM record per family, the parents' one with their children and marriage.
 		/// </summary>
@@ -91,11 +122,15 @@ namespace Genea.UnitTest{
 			new Genea.ImExport.GEDCOM.StammbaumGEDCOMExporter(new System.IO.FileInfo("familie.ged")).ObjektSpeichern(stammbaum(true, false));
 			string datei = System.IO.File.ReadAllText("familie.ged");
 			Assert.AreEqual(6, anzahl(datei, " INDI"));
-			Assert.AreEqual(2, anzahl(datei, "0 FAM"));
-			StringAssert.Contains("0 FAM\n1 HUSB @" + vater.Id + "@\n1 WIFE @" + mutter.Id + "@\n", datei.Replace("\r", ""));
+			Assert.AreEqual(2, anzahl(datei, "@ FAM"));
+			StringAssert.IsMatch("0 @F[12]@ FAM\n1 HUSB @" + vater.Id + "@\n1 WIFE @" + mutter.Id + "@\n", datei.Replace("\r", ""));
 			StringAssert.Contains("1 CHIL @" + schwester.Id + "@", datei);
-			StringAssert.Contains("1 MARR\n2 DATE 1879 10 9\n", datei.Replace("\r", ""));
+			StringAssert.Contains("1 MARR\n2 DATE 9 10 1879\n", datei.Replace("\r", ""));
 			StringAssert.EndsWith("0 TRLR", datei.Trim());
+
+			// Without siblings the sister has no record, so no family names her.
+			new Genea.ImExport.GEDCOM.StammbaumGEDCOMExporter(new System.IO.FileInfo("familie.ged")).ObjektSpeichern(stammbaum(false, false));
+			StringAssert.DoesNotContain("@" + schwester.Id + "@", System.IO.File.ReadAllText("familie.ged"));
 		}
 
 		private static int anzahl(string text, string teil){

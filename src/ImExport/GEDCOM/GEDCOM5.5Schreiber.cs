@@ -17,6 +17,11 @@ namespace Genea.ImExport.GEDCOM
 		/// </summary>
 		private StreamWriter stream = null;
 		private GEDCOMOptionen exportOptionen;
+		/// <summary>
+		/// The ids of the persons written so far; CHIL lines name only these.
+		/// </summary>
+		private Hashtable geschriebenePersonen = new Hashtable();
+		private int familien = 0;
 
 
 		public GEDCOM5_5Schreiber(FileInfo file, GEDCOMOptionen exportOptionen)
@@ -92,7 +97,7 @@ namespace Genea.ImExport.GEDCOM
 		/// <summary>Schreibt den Genea-Dateiheader in der GEDCOM-Datei.</summary>
 		public void schreibeHeader()
 		{
-			schreibeZeile (0, "HEADER");
+			schreibeZeile (0, "HEAD");
 			schreibeZeile (1, "SOUR", "Genea_Test_Version");
 			schreibeZeile (2, "VERS", "0.1");
 			schreibeZeile (2, "NAME", "Genea Client");
@@ -136,9 +141,8 @@ namespace Genea.ImExport.GEDCOM
 			if (person == Person.UnbekanntePerson)
 				throw new ArgumentException ("Eine unbekannte Person kann nicht in die GEDCOM-Datei geschrieben werden.");
 
-			// The tag carries the xref, so the line comes out as "0  @42@ INDI " with the extra
-			// spaces.
-			schreibeZeile (0, " " + idZuXRefId (person) + " INDI");
+			schreibeZeile (0, idZuXRefId (person), "INDI");
+			geschriebenePersonen[person.Id] = person;
 
 			/* Die GEDCOM-Norm schreibt Schrägstriche um den Nachnamen vor.
 			 * Manche Personen haben wirklich keinen Vornamen (z.B. "Unehilichgebäre unbekannten
@@ -153,16 +157,16 @@ namespace Genea.ImExport.GEDCOM
 
 			if (person.Nachname != null && person.Nachname != "")
 			{
-				vollerName.Append (" /" + person.Nachname + "/");
+				vollerName.Append ((vollerName.Length > 0 ? " /" : "/") + person.Nachname + "/");
 			}
 
 			// Keeps the name at 120 characters; a cut may drop the closing slash of the surname.
 			if (vollerName.ToString().Length > 120)
 				// Falls der Name länger als 120 Zeichen ist, kann er nicht in die Datei geschrieben werden,
 				// deswegen wird er gekürzt.
-				schreibeZeile (1, "NAME ", vollerName.ToString().Substring (0, 120));
+				schreibeZeile (1, "NAME", vollerName.ToString().Substring (0, 120));
 			else
-				schreibeZeile (1, "NAME ", vollerName.ToString());
+				schreibeZeile (1, "NAME", vollerName.ToString());
             
 			// Geschlecht in die Datei schreiben:
 			if (person.Geschlecht == Geschlecht.Maennlich)
@@ -175,11 +179,13 @@ namespace Genea.ImExport.GEDCOM
 				schreibeZeile (1, "SEX", "u");
 
 			// Geburtsdatum und -ort in die Datei schreiben:
-			if (person.Geburtsdatum != null && person.Geburtsdatum != Datum.UnbekanntesDatum)
+			// BIRT is written with a known date or a known birthplace, DATE only with a known date.
+			bool geburtsdatumBekannt = person.Geburtsdatum != null && person.Geburtsdatum != Datum.UnbekanntesDatum;
+			if (geburtsdatumBekannt || (person.Geburtsadresse != null && (person.Geburtsadresse.Ort.Name != "" || person.Geburtsadresse.Anschrift != "")))
 			{
-				// BIRT is only written with a known date; a birthplace without a date is dropped.
 				schreibeZeile (1, "BIRT");
-				schreibeDatum (2, person.Geburtsdatum);
+				if (geburtsdatumBekannt)
+					schreibeDatum (2, person.Geburtsdatum);
 	
 				if (person.Geburtsadresse != null && (person.Geburtsadresse.Ort.Name != "" || person.Geburtsadresse.Anschrift != ""))
 				{
@@ -271,12 +277,11 @@ namespace Genea.ImExport.GEDCOM
 				}
 			}
 
-			// Only an exact date is written year first, e.g. "1890 5 3"; ranges are written day
-			// first.
+			// Exact dates and ranges are written day first, e.g. "3 5 1890".
 			if (untergrenze.Equals (obergrenze))
-				schreibeZeile (level, "DATE", datum.Jahr + " " + datum.Monat + " " + datum.Tag);
+				schreibeZeile (level, "DATE", datum.Tag + " " + datum.Monat + " " + datum.Jahr);
 			else
-				schreibeZeile (level, "DATE from ", untergrenze.Tag + " " + untergrenze.Monat + " " + untergrenze.Jahr +
+				schreibeZeile (level, "DATE", "from " + untergrenze.Tag + " " + untergrenze.Monat + " " + untergrenze.Jahr +
 					" to " + obergrenze.Tag + " " + obergrenze.Monat + " " + obergrenze.Jahr);
 		}
 
@@ -316,8 +321,8 @@ namespace Genea.ImExport.GEDCOM
 			string xrefId = "";
 			Heirat heirat=null;
 
-			// Families get no xref of their own, so persons carry no FAMS/FAMC links back to them.
-			schreibeZeile (0, "FAM");
+			// Each family gets an xref of its own: @F1@, @F2@ and so on.
+			schreibeZeile (0, "@F" + ++familien + "@", "FAM");
 
 			if (vater != Person.UnbekanntePerson)
 			{
@@ -333,12 +338,15 @@ namespace Genea.ImExport.GEDCOM
 				isValid = true;
 			}
 
-			// Each child must be a Person; anything else becomes null and idZuXRefId throws.
+			// Each child must be a Person; anything else becomes null and idZuXRefId throws. Only
+			// children written to the file are named.
 			if (Kinder != null && Kinder.Count > 0)
 			{
 				for (int x=0; x < Kinder.Count; x++)
 				{
 					xrefId = idZuXRefId (Kinder[x] as Person);
+					if (!geschriebenePersonen.Contains ((Kinder[x] as Person).Id))
+						continue;
 					schreibeZeile (1, "CHIL", xrefId);
 				}
 
