@@ -864,6 +864,10 @@ namespace Genea
 						person.Speichern();
 					else
 					{
+						// A parent entered by hand waits in the list before its child.
+						foreach(Person elternteil in new Person[]{person.Vater, person.Mutter})
+							if(elternteil != Person.UnbekanntePerson && elternteil.Id == 0)
+								personTransaktionsExpoter.ObjektSpeichern(elternteil);
 						personTransaktionsExpoter.ObjektSpeichern(person);  
 
 					}
@@ -943,14 +947,10 @@ namespace Genea
 					else
 						heiratTransaktionsExporter.ObjektSpeichern(heirat);  
 	
-					//Eltern werden überprüft und eventuell gespeichert
+					//Eltern, Beruf und Wohnort werden übernommen und gespeichert
+					heiratsDatenBearbeitenDialog.PartnerDatenUebernehmen(heirat);
 					if(heirat.Braut != Person.UnbekanntePerson)
 					{
-                                     if(heirat.Braut.Mutter == Person.UnbekanntePerson)
-						 	heirat.Braut.Mutter = heiratsDatenBearbeitenDialog.BrautMutter;
-	
-                                     if(heirat.Braut.Vater == Person.UnbekanntePerson)
-							heirat.Braut.Vater = heiratsDatenBearbeitenDialog.BrautVater;
 						// Without a database the partner waits in the offline list with the marriage.
 						if(personExporter.QuelleIstVerfuegbar)
 							heirat.Braut.Speichern();
@@ -960,10 +960,6 @@ namespace Genea
 
 					if(heirat.Braeutigam != Person.UnbekanntePerson)
 					{
-						if(heirat.Braeutigam.Mutter == Person.UnbekanntePerson)
-							heirat.Braeutigam.Mutter = heiratsDatenBearbeitenDialog.BraeutigamMutter;
-						if(heirat.Braeutigam.Vater == Person.UnbekanntePerson)
-							heirat.Braeutigam.Vater = heiratsDatenBearbeitenDialog.BraeutigamVater;
 						// Without a database the partner waits in the offline list with the marriage.
 						if(personExporter.QuelleIstVerfuegbar)
 							heirat.Braeutigam.Speichern();
@@ -1007,25 +1003,13 @@ namespace Genea
 
 							heirat.Speichern();
 
-                                          //Eltern werden überprüft und eventuell gespeichert
+                                          //Eltern, Beruf und Wohnort werden übernommen und gespeichert
+                                          heiratsDatenBearbeitenDialog.PartnerDatenUebernehmen(heirat);
                                           if(heirat.Braut != Person.UnbekanntePerson)
-                                          {
-                                               if(heirat.Braut.Mutter == Person.UnbekanntePerson)
-                                                    heirat.Braut.Mutter = heiratsDatenBearbeitenDialog.BrautMutter;
-
-                                               if(heirat.Braut.Vater == Person.UnbekanntePerson)
-                                                    heirat.Braut.Vater = heiratsDatenBearbeitenDialog.BrautVater;
                                                heirat.Braut.Speichern();
-                                          }
 	
                                           if(heirat.Braeutigam != Person.UnbekanntePerson)
-                                          {
-                                               if(heirat.Braeutigam.Mutter == Person.UnbekanntePerson)
-                                                    heirat.Braeutigam.Mutter = heiratsDatenBearbeitenDialog.BraeutigamMutter;
-                                               if(heirat.Braeutigam.Vater == Person.UnbekanntePerson)
-                                                    heirat.Braeutigam.Vater = heiratsDatenBearbeitenDialog.BraeutigamVater;
                                                heirat.Braeutigam.Speichern();
-                                          }
 
 
                                     }

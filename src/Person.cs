@@ -109,6 +109,12 @@ namespace Genea
                 foreach (Heirat aHeirat in this.Heiraten)
                     aHeirat.Speichern();
 
+            // Children entered before this person was stored are stored now, linked to its id.
+            if (kinder != null && ImExporterSet.PersonExporter != null)
+                foreach (Person kind in kinder)
+                    if (kind.Id == 0)
+                        kind.Speichern();
+
         }
         /// <summary>
         /// Resets the id to 0 after deletion, so the object again looks unsaved.

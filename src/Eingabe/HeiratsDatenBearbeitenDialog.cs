@@ -189,6 +189,33 @@ namespace Genea.Eingabe
 			get =>heirat;
 		}
 
+		/// <summary>
+		/// Gives each known partner of H the parents of its tab and, where filled, its Beruf and
+		/// the new residence; an empty field leaves the stored value.
+		/// </summary>
+		public void PartnerDatenUebernehmen(Heirat H)
+		{
+			partnerDatenUebernehmen(H.Braut, BrautVater, BrautMutter, BrautBeruf);
+			partnerDatenUebernehmen(H.Braeutigam, BraeutigamVater, BraeutigamMutter, BraeutigamBeruf);
+		}
+
+		public bool WohnadresseAngegeben
+		{
+			get => Wohnadresse.Ort.PLZ != 0 || Wohnadresse.Ort.Name != "" || Wohnadresse.Anschrift != "";
+		}
+
+		private void partnerDatenUebernehmen(Person P, Person Vater, Person Mutter, string Beruf)
+		{
+			if (P == Person.UnbekanntePerson)
+				return;
+			P.Vater = Vater;
+			P.Mutter = Mutter;
+			if (Beruf != "")
+				P.Beruf = Beruf;
+			if (WohnadresseAngegeben)
+				P.Wohnadresse = Wohnadresse;
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -244,6 +271,7 @@ namespace Genea.Eingabe
 			this.personControlBraut.Bezeichnung = "Braut:";
 			this.personControlBraut.Location = new System.Drawing.Point(8, 8);
 			this.personControlBraut.Name = "personControlBraut";
+			this.personControlBraut.Person = null;
 			this.personControlBraut.Size = new System.Drawing.Size(328, 40);
 			this.personControlBraut.SuchFensterTitel = "Person auswählen";
 			this.personControlBraut.TabIndex = 1;
@@ -256,6 +284,7 @@ namespace Genea.Eingabe
 			this.personControlBraeutigam.Bezeichnung = "Bräutigam:";
 			this.personControlBraeutigam.Location = new System.Drawing.Point(8, 48);
 			this.personControlBraeutigam.Name = "personControlBraeutigam";
+			this.personControlBraeutigam.Person = null;
 			this.personControlBraeutigam.Size = new System.Drawing.Size(328, 40);
 			this.personControlBraeutigam.SuchFensterTitel = "Person auswählen";
 			this.personControlBraeutigam.TabIndex = 2;
@@ -268,6 +297,7 @@ namespace Genea.Eingabe
 			this.personControlBrautVater.Bezeichnung = "Vater:";
 			this.personControlBrautVater.Location = new System.Drawing.Point(8, 96);
 			this.personControlBrautVater.Name = "personControlBrautVater";
+			this.personControlBrautVater.Person = null;
 			this.personControlBrautVater.Size = new System.Drawing.Size(328, 40);
 			this.personControlBrautVater.SuchFensterTitel = "Person auswählen";
 			this.personControlBrautVater.TabIndex = 3;
@@ -280,6 +310,7 @@ namespace Genea.Eingabe
 			this.personControlBrautMutter.Bezeichnung = "Mutter:";
 			this.personControlBrautMutter.Location = new System.Drawing.Point(8, 152);
 			this.personControlBrautMutter.Name = "personControlBrautMutter";
+			this.personControlBrautMutter.Person = null;
 			this.personControlBrautMutter.Size = new System.Drawing.Size(328, 40);
 			this.personControlBrautMutter.SuchFensterTitel = "Person auswählen";
 			this.personControlBrautMutter.TabIndex = 4;
@@ -292,6 +323,7 @@ namespace Genea.Eingabe
 			this.personControlBraeutigamVater.Bezeichnung = "Vater:";
 			this.personControlBraeutigamVater.Location = new System.Drawing.Point(8, 96);
 			this.personControlBraeutigamVater.Name = "personControlBraeutigamVater";
+			this.personControlBraeutigamVater.Person = null;
 			this.personControlBraeutigamVater.Size = new System.Drawing.Size(328, 40);
 			this.personControlBraeutigamVater.SuchFensterTitel = "Person auswählen";
 			this.personControlBraeutigamVater.TabIndex = 3;
@@ -304,6 +336,7 @@ namespace Genea.Eingabe
 			this.personControlBraeutigamMutter.Bezeichnung = "Mutter:";
 			this.personControlBraeutigamMutter.Location = new System.Drawing.Point(8, 152);
 			this.personControlBraeutigamMutter.Name = "personControlBraeutigamMutter";
+			this.personControlBraeutigamMutter.Person = null;
 			this.personControlBraeutigamMutter.Size = new System.Drawing.Size(328, 40);
 			this.personControlBraeutigamMutter.SuchFensterTitel = "Person auswählen";
 			this.personControlBraeutigamMutter.TabIndex = 4;
@@ -653,12 +686,12 @@ namespace Genea.Eingabe
 		}
 
 		/// <summary>
-		/// The bride's mother gets the bride's birth surname as her birth surname, and female
-		/// gender.
+		/// The bride's mother gets the bride's birth surname as her current surname only, and
+		/// female gender.
 		/// </summary>
 		private void personControlBrautMutter_PersonWirdAusgewaehlt(object sender, PersonControlAuswahlEventArgs e)
 		{
-			e.NachnameBeiGeburt=personControlBraut.Person.NachnameBeiGeburt;
+			e.Nachname=personControlBraut.Person.NachnameBeiGeburt;
 			e.Geschlecht=Geschlecht.Weiblich;
 		}
 

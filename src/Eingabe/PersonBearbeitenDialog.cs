@@ -732,6 +732,11 @@ namespace Genea.Eingabe
 			// setter.
 			Genea.Eingabe.HeiratsDatenBearbeitenDialog HBD = new  Genea.Eingabe.HeiratsDatenBearbeitenDialog(this.Person);
 			HBD.ImExporterSet = this.ImExporterSet;
+			// The sex chosen in this dialog decides the person's field, also before it is stored.
+			if (this.Geschlecht == Genea.Geschlecht.Maennlich)
+				HBD.Braeutigam = this.Person;
+			else if (this.Geschlecht == Genea.Geschlecht.Weiblich)
+				HBD.Braut = this.Person;
 			DialogResult DR = HBD.ShowDialog();
 			if (DR == System.Windows.Forms.DialogResult.OK)
 			{
@@ -742,6 +747,9 @@ namespace Genea.Eingabe
 				H.Datum = HBD.Datum;
 				H.NachnameNachHeiratBraeutigam = HBD.NachnameNachHochzeitBraeutigam;
 				H.NachnameNachHeiratBraut = HBD.NachnameNachHochzeitBraut;
+				HBD.PartnerDatenUebernehmen(H);
+				partnerSpeichern(HBD, H.Braut, HBD.BrautBeruf);
+				partnerSpeichern(HBD, H.Braeutigam, HBD.BraeutigamBeruf);
 				// A stored person's marriage is saved at once; a new person's is saved with the
 				// person.
 				if (this.Person.Id != 0)
@@ -766,9 +774,9 @@ namespace Genea.Eingabe
 
 		private void buttonHeiratBearbeiten_Click(object sender, System.EventArgs e)
 		{
-			// One edit dialog opens per marriage, one after another. Cancelling one skips only
-			// that marriage, and the next one still opens.
-			foreach(Heirat H in this.heiratAuswahlControl.Person.Heiraten)
+			// One edit dialog opens per chosen marriage, one after another. Cancelling one skips
+			// only that marriage, and the next one still opens.
+			foreach(Heirat H in this.heiratAuswahlControl.GewaehlteHeiraten)
 			{
 				HeiratsDatenBearbeitenDialog HBD = new  HeiratsDatenBearbeitenDialog(H);
 				HBD.ImExporterSet = this.ImExporterSet;
@@ -780,32 +788,32 @@ namespace Genea.Eingabe
 					H.Datum = HBD.Datum;
 					H.NachnameNachHeiratBraeutigam = HBD.NachnameNachHochzeitBraeutigam;
 					H.NachnameNachHeiratBraut = HBD.NachnameNachHochzeitBraut;
-					// The marriage is saved before either spouse. A spouse whose parents change is
-					// saved after that.
+					// The marriage is saved before either spouse.
 					H.Speichern();
-					// UnbekanntePerson is a shared placeholder compared by reference. Skipping it
-					// means the placeholder is never given parents and never saved.
-					if (H.Braut != Genea.Person.UnbekanntePerson)
-					{
-						// Parents come from the dialog only where none are known yet. A parent
-						// that is already set is kept, even if the dialog names someone else.
-						if (H.Braut.Mutter == Genea.Person.UnbekanntePerson)
-							H.Braut.Mutter = HBD.BrautMutter;
-						if (H.Braut.Vater == Genea.Person.UnbekanntePerson)
-							H.Braut.Vater = HBD.BrautVater;
-						H.Braut.Speichern();
-					}
-					// This mirrors the bride's handling: only unknown parents are filled in, then
-					// the groom is saved.
-					if (H.Braeutigam != Genea.Person.UnbekanntePerson)
-					{
-						if (H.Braeutigam.Mutter == Genea.Person.UnbekanntePerson)
-							H.Braeutigam.Mutter = HBD.BraeutigamMutter;
-						if (H.Braeutigam.Vater == Genea.Person.UnbekanntePerson)
-							H.Braeutigam.Vater = HBD.BraeutigamVater;
-						H.Braeutigam.Speichern();
-					}
+					HBD.PartnerDatenUebernehmen(H);
+					partnerSpeichern(HBD, H.Braut, HBD.BrautBeruf);
+					partnerSpeichern(HBD, H.Braeutigam, HBD.BraeutigamBeruf);
 				}
+			}
+			this.heiratAuswahlControl.Person = this.Person;
+		}
+
+		/// <summary>
+		/// Saves a partner of a marriage entered here. The edited person is saved from this
+		/// dialog's fields, so they take the Beruf and the new residence filled in for it.
+		/// </summary>
+		private void partnerSpeichern(HeiratsDatenBearbeitenDialog HBD, Genea.Person P, string beruf)
+		{
+			if (P == Genea.Person.UnbekanntePerson)
+				return;
+			if (P != this.Person)
+				P.Speichern();
+			else
+			{
+				if (beruf != "")
+					this.Beruf = beruf;
+				if (HBD.WohnadresseAngegeben)
+					this.Wohnadresse = HBD.Wohnadresse;
 			}
 		}
 
@@ -825,7 +833,15 @@ namespace Genea.Eingabe
 			if (PBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				personUebernehmen(PBD, kind);
-				kind.Speichern();
+				// A person not stored yet keeps the child in its list and stores it after itself.
+				if (this.Person.Id != 0)
+					kind.Speichern();
+				else
+				{
+					ArrayList kinder = this.Person.Kinder;
+					kinder.Add(kind);
+					this.Person.Kinder = kinder;
+				}
 				this.kinderAuswahlControl1.Person = this.Person;
 			}
 		}
@@ -851,16 +867,16 @@ namespace Genea.Eingabe
 
 		private void buttonKinderLoeschen_Click(object sender, System.EventArgs e)
 		{
-			// For a male person the handler returns at once.
-			if (this.Person.Geschlecht == Genea.Geschlecht.Maennlich)
-				return;
-			if (this.Person.Geschlecht == Genea.Geschlecht.Weiblich)
+			if (this.Person.Geschlecht == Genea.Geschlecht.Maennlich || this.Person.Geschlecht == Genea.Geschlecht.Weiblich)
 			{
-				// The chosen children lose this mother and are saved at once.
+				// The chosen children lose this father or mother and are saved at once.
 				foreach(ListViewItem item in this.kinderAuswahlControl1.SelectedItems)
 				{
 					Genea.Person kind = (Genea.Person)item.Tag;
-					kind.Mutter = Genea.Person.UnbekanntePerson;
+					if (this.Person.Geschlecht == Genea.Geschlecht.Maennlich)
+						kind.Vater = Genea.Person.UnbekanntePerson;
+					else
+						kind.Mutter = Genea.Person.UnbekanntePerson;
 					kind.Speichern();
 				}
 				this.Person.Kinder = null;

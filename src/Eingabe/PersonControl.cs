@@ -248,6 +248,8 @@ namespace Genea.Eingabe
 					P.Taufdatum = PBF.Taufdatum;
 					P.Vater = PBF.Vater;
 					P.Vorname = PBF.Vorname;
+					P.Beruf = PBF.Beruf;
+					P.Wohnadresse = PBF.Wohnadresse;
 					this.Person = P;
 					if (PersonGeaendert != null)
 						PersonGeaendert(this, new EventArgs());

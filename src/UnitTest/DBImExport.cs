@@ -163,7 +163,7 @@ namespace Genea.UnitTest{
 		}
 		[OneTimeTearDown]
 		public void Aufraeumen(){
-			System.Windows.Forms.Application.Exit();
+			Dispose();
 		}
 
 		/// <summary>

@@ -97,6 +97,37 @@ namespace Genea.UnitTest{
 			frau.Loeschen();
 		}
 
+		/// <summary>
+		/// Heiratsdaten > Eingeben with the groom left empty: the bride takes the father, Beruf
+		/// and new residence of the dialog, though she had a father before.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteHeiratEingeben(){
+			Person vater = neuePerson("Veit", Geschlecht.Maennlich);
+			Person frau = Testhilfe.NeuePerson(imExporterSet, "Eingabetest", "Erna", Geschlecht.Weiblich, neuePerson("Alfons", Geschlecht.Maennlich), null);
+			Testhilfe.Bedienen<HeiratsDatenBearbeitenDialog>(dialog => {
+				dialog.Braut = frau;
+				dialog.BrautVater = vater;
+				dialog.BrautBeruf = "Magd";
+				dialog.Wohnadresse = new Adresse(neuerOrt(44003, "Neudorf"), "Weg 1");
+				Testhilfe.Bedienen<HeiratsDatenBearbeitenDialog>(naechster => naechster.DialogResult = DialogResult.Cancel);
+				dialog.DialogResult = DialogResult.OK;
+			});
+			Testhilfe.Klicken(this, "menuItemPersonendatenHeiratEingeben_Click");
+
+			Testhilfe.CachesLeeren(imExporterSet);
+			Person geladen = (Person)personImporter.LadeObjekt(frau.Id);
+			Assert.AreEqual(vater.Id, geladen.Vater.Id);
+			Assert.AreEqual("Magd", geladen.Beruf);
+			Assert.AreEqual("Weg 1", geladen.Wohnadresse.Anschrift);
+			Assert.AreEqual(44003, geladen.Wohnadresse.Ort.PLZ);
+			Heirat heirat = (Heirat)geladen.Heiraten[0];
+			Assert.AreEqual(Person.UnbekanntePerson, heirat.Braeutigam);
+			heirat.Loeschen();
+			ortExporter.ObjektLoeschen(geladen.Wohnadresse.Ort);
+		}
+
 		[Test]
 		[Category("db-abhaengig")]
 		public void TesteSterbedatenBearbeiten(){

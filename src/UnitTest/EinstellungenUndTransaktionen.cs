@@ -7,6 +7,7 @@ using NUnit.Framework;
 using Genea;
 using Genea.ImExport;
 using Genea.ImExport.ArrayList;
+using Genea.Eingabe;
 
 namespace Genea.UnitTest{
 	/// <summary>
@@ -89,6 +90,44 @@ namespace Genea.UnitTest{
 			Assert.AreEqual(0, geburt.Id);
 			Assert.AreNotEqual(0, tod.Id);
 			tod.Loeschen();
+		}
+
+		/// <summary>
+		/// Geburts- / Taufdaten > Eingeben without a database: a mother entered by hand waits in
+		/// the offline list before her child, so the child is stored with her id.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteOfflineElternteil(){
+			Hashtable einstellungen = (Hashtable)Testhilfe.Privat(this, "einstellungen");
+			string passwort = (string)einstellungen["db-passwort"];
+			einstellungen["db-passwort"] = "falsch";
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
+			Person mutter = neuePerson("Mona");
+			Testhilfe.Bedienen<GeburtsdatenBearbeitenDialog>(dialog => {
+				dialog.Vorname = "Kai";
+				dialog.Nachname = "Transaktionstest";
+				dialog.Mutter = mutter;
+				Testhilfe.Bedienen<GeburtsdatenBearbeitenDialog>(naechster => naechster.DialogResult = DialogResult.Cancel);
+				dialog.DialogResult = DialogResult.OK;
+			});
+			Testhilfe.Klicken(this, "menuItemPersonendatenGebEingeben_Click");
+			einstellungen["db-passwort"] = passwort;
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
+
+			ArrayList liste = (ArrayList)Testhilfe.Privat(this, "personTransaktionen");
+			Assert.AreEqual(2, liste.Count);
+			Assert.AreSame(mutter, liste[0]);
+			foreach(Person person in liste)
+				person.Speichern();
+			Person kind = (Person)liste[1];
+			liste.Clear();
+			Testhilfe.CachesLeeren(imExporterSet);
+			Assert.AreEqual("Mona", ((Person)personImporter.LadeObjekt(kind.Id)).Mutter.Vorname);
+			kind.Loeschen();
+			mutter.Loeschen();
 		}
 
 		private Person neuePerson(string vorname){

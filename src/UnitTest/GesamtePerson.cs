@@ -19,33 +19,68 @@ namespace Genea.UnitTest{
 		}
 
 		/// <summary>
-		/// A new person entered with a new marriage: the marriage is saved with the person and
-		/// refers to the person's new id, as after Eingeben.
+		/// Eingeben: "Neu..." of the marriages puts the new person into the bride's field by the
+		/// chosen sex, "Neu..." of the children lists the child; both are stored with the person's
+		/// new id on OK.
 		/// </summary>
 		[Test]
 		[Category("db-abhaengig")]
-		public void TesteNeuePersonMitHeirat(){
+		public void TesteNeuePersonMitHeiratUndKind(){
 			Person mann = neuePerson("Paul", Geschlecht.Maennlich, null);
 			Person frau = new Person();
 			frau.ImExporterSet = imExporterSet;
 			PersonBearbeitenDialog dialog = new PersonBearbeitenDialog(frau);
 			dialog.ImExporterSet = imExporterSet;
-			Heirat heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braut = frau;
-			heirat.Braeutigam = mann;
-			heirat.Datum = new Datum(1900);
-			dialog.Heiraten.Add(heirat);
-			frau.Vorname = "Paula";
-			frau.NachnameBeiGeburt = "Personentest";
-			frau.Geschlecht = Geschlecht.Weiblich;
+			dialog.Vorname = "Paula";
+			dialog.NachnameBeiGeburt = "Personentest";
+			dialog.Geschlecht = Geschlecht.Weiblich;
+			Person braut = null;
+			Testhilfe.Bedienen<HeiratsDatenBearbeitenDialog>(d => { braut = d.Braut; d.Braeutigam = mann; d.DialogResult = DialogResult.OK; });
+			Testhilfe.Klicken(dialog, "buttonHeiratNeu_Click");
+			Assert.AreSame(frau, braut);
+			Testhilfe.Bedienen<PersonBearbeitenDialog>(d => { d.Vorname = "Pius"; d.NachnameBeiGeburt = "Personentest"; d.DialogResult = DialogResult.OK; });
+			Testhilfe.Klicken(dialog, "buttonKinderNeu_Click");
+			Assert.AreEqual(1, ((ListView)Testhilfe.Privat(dialog, "kinderAuswahlControl1")).Items.Count);
+
+			// OK, as Gesamte Person > Eingeben saves the person.
+			frau.Vorname = dialog.Vorname;
+			frau.NachnameBeiGeburt = dialog.NachnameBeiGeburt;
+			frau.Geschlecht = dialog.Geschlecht;
 			frau.Heiraten = dialog.Heiraten;
 			frau.Speichern();
-
-			Assert.AreNotEqual(0, heirat.Id);
-			Assert.AreEqual(1, mann.Heiraten.Count);
-			Assert.AreEqual(frau.Id, ((Heirat)mann.Heiraten[0]).Braut.Id);
+			Heirat heirat = (Heirat)frau.Heiraten[0];
+			Testhilfe.CachesLeeren(imExporterSet);
+			Person geladen = (Person)personImporter.LadeObjekt(frau.Id);
+			Assert.AreEqual(mann.Id, ((Heirat)geladen.Heiraten[0]).Braeutigam.Id);
+			Assert.AreEqual("Pius", ((Person)geladen.Kinder[0]).Vorname);
 			heirat.Loeschen();
+		}
+
+		/// <summary>
+		/// "Heiraten: Bearbeiten..." edits only the chosen marriage and lists it anew.
+		/// </summary>
+		[Test]
+		[Category("db-abhaengig")]
+		public void TesteGewaehlteHeiratBearbeiten(){
+			Person mann = neuePerson("Paul", Geschlecht.Maennlich, null);
+			Heirat erste = heiratSpeichern(mann, neuePerson("Petra", Geschlecht.Weiblich, null), 1920);
+			Heirat zweite = heiratSpeichern(mann, neuePerson("Pauline", Geschlecht.Weiblich, null), 1930);
+			PersonBearbeitenDialog dialog = new PersonBearbeitenDialog(mann);
+			dialog.ImExporterSet = imExporterSet;
+			dialog.Show();
+			ListView liste = (ListView)Testhilfe.Privat(dialog, "heiratAuswahlControl");
+			foreach(ListViewItem item in liste.Items)
+				item.Selected = item.Tag == zweite;
+			int geoeffnet = 0;
+			Testhilfe.Bedienen<HeiratsDatenBearbeitenDialog>(d => { geoeffnet++; d.Datum = new Datum(1931); d.DialogResult = DialogResult.OK; });
+			Testhilfe.Klicken(dialog, "buttonHeiratBearbeiten_Click");
+			dialog.Close();
+			Assert.AreEqual(1, geoeffnet);
+			Assert.AreEqual(1920, erste.Datum.Jahr);
+			Assert.AreEqual(1931, zweite.Datum.Jahr);
+			Assert.IsTrue(liste.Items[0].SubItems[1].Text == "1931" || liste.Items[1].SubItems[1].Text == "1931");
+			erste.Loeschen();
+			zweite.Loeschen();
 		}
 
 		/// <summary>
@@ -57,13 +92,9 @@ namespace Genea.UnitTest{
 		public void TesteHeiratLoeschenUndKindEntfernen(){
 			Person mann = neuePerson("Peter", Geschlecht.Maennlich, null);
 			Person frau = neuePerson("Petra", Geschlecht.Weiblich, null);
-			Heirat heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braut = frau;
-			heirat.Braeutigam = mann;
-			heirat.Datum = new Datum(1920);
-			heirat.Speichern();
+			Heirat heirat = heiratSpeichern(mann, frau, 1920);
 			Person kind = neuePerson("Pia", Geschlecht.Weiblich, frau);
+			Person sohn = Testhilfe.NeuePerson(imExporterSet, "Personentest", "Paulus", Geschlecht.Maennlich, mann, null);
 
 			PersonBearbeitenDialog dialog = new PersonBearbeitenDialog(frau);
 			dialog.ImExporterSet = imExporterSet;
@@ -75,9 +106,9 @@ namespace Genea.UnitTest{
 			Assert.AreSame(kind, kinder.Items[0].Tag);
 
 			heiraten.Items[0].Selected = true;
-			klicken(dialog, "buttonHeiratLoeschen_Click");
+			Testhilfe.Klicken(dialog, "buttonHeiratLoeschen_Click");
 			kinder.Items[0].Selected = true;
-			klicken(dialog, "buttonKinderLoeschen_Click");
+			Testhilfe.Klicken(dialog, "buttonKinderLoeschen_Click");
 			dialog.Close();
 
 			Assert.AreEqual(0, heiraten.Items.Count);
@@ -86,10 +117,25 @@ namespace Genea.UnitTest{
 			Assert.AreEqual(0, heiratImporter.LadeAehnlicheObjekte(heirat).Count);
 			Assert.AreEqual(Person.UnbekanntePerson, kind.Mutter);
 			Assert.AreEqual(0, frau.Kinder.Count);
+
+			// A father's child is unlinked the same way.
+			dialog = new PersonBearbeitenDialog(mann);
+			dialog.ImExporterSet = imExporterSet;
+			dialog.Show();
+			((ListView)Testhilfe.Privat(dialog, "kinderAuswahlControl1")).Items[0].Selected = true;
+			Testhilfe.Klicken(dialog, "buttonKinderLoeschen_Click");
+			dialog.Close();
+			Assert.AreEqual(Person.UnbekanntePerson, sohn.Vater);
 		}
 
-		private static void klicken(Form dialog, string methode){
-			dialog.GetType().GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[]{dialog, EventArgs.Empty});
+		private Heirat heiratSpeichern(Person mann, Person frau, int jahr){
+			Heirat heirat = new Heirat();
+			heirat.ImExporterSet = imExporterSet;
+			heirat.Braut = frau;
+			heirat.Braeutigam = mann;
+			heirat.Datum = new Datum(jahr);
+			heirat.Speichern();
+			return heirat;
 		}
 
 		private Person neuePerson(string vorname, Geschlecht geschlecht, Person mutter){

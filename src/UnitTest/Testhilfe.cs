@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Windows.Forms;
 using NUnit.Framework;
 using Genea;
 using Genea.ImExport;
@@ -42,6 +43,35 @@ namespace Genea.UnitTest{
 		public static void CachesLeeren(ImExporterSet set){
 			foreach(ObjektImporter importer in new ObjektImporter[]{set.PersonImporter, set.HeiratImporter, set.OrtImporter})
 				((ObjektDatenbankImporter)importer).GeladeneObjekte.Clear();
+		}
+
+		/// <summary>
+		/// Fills in the next modal dialog of type T once it is shown and not closing yet; the
+		/// action closes it by setting its DialogResult.
+		/// </summary>
+		public static void Bedienen<T>(Action<T> handlung) where T : Form{
+			Timer timer = new Timer();
+			timer.Interval = 50;
+			timer.Tick += delegate{
+				foreach(Form form in Application.OpenForms)
+					if(form is T && form.Visible && form.DialogResult == DialogResult.None){
+						timer.Stop();
+						handlung((T)form);
+						return;
+					}
+			};
+			timer.Start();
+		}
+
+		/// <summary>
+		/// Calls a click handler of a form, declared in its class or a base class, as its button
+		/// or menu item does.
+		/// </summary>
+		public static void Klicken(Form form, string methode){
+			MethodInfo info = null;
+			for(Type typ = form.GetType(); info == null; typ = typ.BaseType)
+				info = typ.GetMethod(methode, BindingFlags.NonPublic | BindingFlags.Instance);
+			info.Invoke(form, new object[]{form, EventArgs.Empty});
 		}
 
 		/// <summary>
