@@ -46,17 +46,14 @@ namespace Genea.UnitTest{
 			Hashtable einstellungen = (Hashtable)Testhilfe.Privat(this, "einstellungen");
 			string passwort = (string)einstellungen["db-passwort"];
 			einstellungen["db-passwort"] = "falsch";
-			aufrufen("datenbankVerbindungTrennen");
-			aufrufen("zurDatenbankVerbinden");
+			neuVerbinden();
 			Assert.IsFalse(personImporter.QuelleIstVerfuegbar);
 			einstellungen["db-passwort"] = passwort;
 			einstellungen["db-port"] = 3307m;
-			aufrufen("datenbankVerbindungTrennen");
-			aufrufen("zurDatenbankVerbinden");
+			neuVerbinden();
 			Assert.IsFalse(personImporter.QuelleIstVerfuegbar);
 			einstellungen["db-port"] = 3306m;
-			aufrufen("datenbankVerbindungTrennen");
-			aufrufen("zurDatenbankVerbinden");
+			neuVerbinden();
 			Assert.IsTrue(personImporter.QuelleIstVerfuegbar);
 			Assert.IsTrue(heiratExporter.QuelleIstVerfuegbar);
 		}
@@ -102,8 +99,7 @@ namespace Genea.UnitTest{
 			Hashtable einstellungen = (Hashtable)Testhilfe.Privat(this, "einstellungen");
 			string passwort = (string)einstellungen["db-passwort"];
 			einstellungen["db-passwort"] = "falsch";
-			aufrufen("datenbankVerbindungTrennen");
-			aufrufen("zurDatenbankVerbinden");
+			neuVerbinden();
 			Person mutter = neuePerson("Mona");
 			Testhilfe.Bedienen<GeburtsdatenBearbeitenDialog>(dialog => {
 				dialog.Vorname = "Kai";
@@ -114,8 +110,7 @@ namespace Genea.UnitTest{
 			});
 			Testhilfe.Klicken(this, "menuItemPersonendatenGebEingeben_Click");
 			einstellungen["db-passwort"] = passwort;
-			aufrufen("datenbankVerbindungTrennen");
-			aufrufen("zurDatenbankVerbinden");
+			neuVerbinden();
 
 			ArrayList liste = (ArrayList)Testhilfe.Privat(this, "personTransaktionen");
 			Assert.AreEqual(2, liste.Count);
@@ -136,6 +131,11 @@ namespace Genea.UnitTest{
 			person.Vorname = vorname;
 			person.NachnameBeiGeburt = "Transaktionstest";
 			return person;
+		}
+
+		private void neuVerbinden(){
+			aufrufen("datenbankVerbindungTrennen");
+			aufrufen("zurDatenbankVerbinden");
 		}
 
 		private void aufrufen(string methode){
