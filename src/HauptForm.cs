@@ -933,11 +933,7 @@ namespace Genea
 				if(result == DialogResult.OK)
 				{
                            Heirat heirat = new Heirat();
-					heirat.Braeutigam = heiratsDatenBearbeitenDialog.Braeutigam;
-					heirat.Braut = heiratsDatenBearbeitenDialog.Braut;
-					heirat.Datum = heiratsDatenBearbeitenDialog.Datum;
-					heirat.NachnameNachHeiratBraeutigam = heiratsDatenBearbeitenDialog.NachnameNachHochzeitBraeutigam;
-					heirat.NachnameNachHeiratBraut = heiratsDatenBearbeitenDialog.NachnameNachHochzeitBraut;
+					heiratsDatenBearbeitenDialog.HeiratUebernehmen(heirat);
 					heirat.ImExporterSet = imExporterSet;
 					
 					// Testet, ob die Datenbank verfügbar ist. Falls ja, wird die Person direkt ub die Datenbank geschrieben. Ist keine Datenbank verfügbar,
@@ -995,11 +991,7 @@ namespace Genea
 						if(heiratsDatenBearbeitenDialog.ShowDialog() == DialogResult.OK)
 						{
 							Heirat heirat = heiratsDatenBearbeitenDialog.Heirat;
-							heirat.Braeutigam= heiratsDatenBearbeitenDialog.Braeutigam;
-							heirat.Braut = heiratsDatenBearbeitenDialog.Braut;
-							heirat.Datum = heiratsDatenBearbeitenDialog.Datum;
-							heirat.NachnameNachHeiratBraeutigam = heiratsDatenBearbeitenDialog.NachnameNachHochzeitBraeutigam;
-							heirat.NachnameNachHeiratBraut = heiratsDatenBearbeitenDialog.NachnameNachHochzeitBraut;
+							heiratsDatenBearbeitenDialog.HeiratUebernehmen(heirat);
 
 							heirat.Speichern();
 

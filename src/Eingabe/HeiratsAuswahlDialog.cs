@@ -159,11 +159,7 @@ namespace Genea.Eingabe
 			{
 				Heirat heirat = new Heirat();
 				heirat.ImExporterSet = person.ImExporterSet;
-				heirat.Braeutigam = h.Braeutigam;
-				heirat.Braut = h.Braut;
-				heirat.Datum = h.Datum;
-				heirat.NachnameNachHeiratBraeutigam = h.NachnameNachHochzeitBraeutigam;
-				heirat.NachnameNachHeiratBraut = h.NachnameNachHochzeitBraut;
+				h.HeiratUebernehmen(heirat);
 				heirat.Speichern();
 				person.Heiraten = null;
 				this.heiratAuswahlControl.Person = person;

@@ -190,6 +190,18 @@ namespace Genea.Eingabe
 		}
 
 		/// <summary>
+		/// Gives H the partners, the date and the surnames after the marriage of this dialog.
+		/// </summary>
+		public void HeiratUebernehmen(Heirat H)
+		{
+			H.Braut = Braut;
+			H.Braeutigam = Braeutigam;
+			H.Datum = Datum;
+			H.NachnameNachHeiratBraeutigam = NachnameNachHochzeitBraeutigam;
+			H.NachnameNachHeiratBraut = NachnameNachHochzeitBraut;
+		}
+
+		/// <summary>
 		/// Gives each known partner of H the parents of its tab and, where filled, its Beruf and
 		/// the new residence; an empty field leaves the stored value.
 		/// </summary>

@@ -742,11 +742,7 @@ namespace Genea.Eingabe
 			{
 				Heirat H = new Heirat();
 				H.ImExporterSet = this.ImExporterSet;
-				H.Braut = HBD.Braut;
-				H.Braeutigam = HBD.Braeutigam;
-				H.Datum = HBD.Datum;
-				H.NachnameNachHeiratBraeutigam = HBD.NachnameNachHochzeitBraeutigam;
-				H.NachnameNachHeiratBraut = HBD.NachnameNachHochzeitBraut;
+				HBD.HeiratUebernehmen(H);
 				HBD.PartnerDatenUebernehmen(H);
 				partnerSpeichern(HBD, H.Braut, HBD.BrautBeruf);
 				partnerSpeichern(HBD, H.Braeutigam, HBD.BraeutigamBeruf);
@@ -783,11 +779,7 @@ namespace Genea.Eingabe
 				DialogResult DR = HBD.ShowDialog();
 				if (DR == System.Windows.Forms.DialogResult.OK)
 				{
-					H.Braut = HBD.Braut;
-					H.Braeutigam = HBD.Braeutigam;
-					H.Datum = HBD.Datum;
-					H.NachnameNachHeiratBraeutigam = HBD.NachnameNachHochzeitBraeutigam;
-					H.NachnameNachHeiratBraut = HBD.NachnameNachHochzeitBraut;
+					HBD.HeiratUebernehmen(H);
 					// The marriage is saved before either spouse.
 					H.Speichern();
 					HBD.PartnerDatenUebernehmen(H);
