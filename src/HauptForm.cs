@@ -1141,18 +1141,7 @@ namespace Genea
 				personBearbeitenDialog.ImExporterSet = imExporterSet;
 				if(personBearbeitenDialog.ShowDialog() == DialogResult.OK)
 				{
-					person.Vorname = personBearbeitenDialog.Vorname;
-					person.NachnameBeiGeburt = personBearbeitenDialog.NachnameBeiGeburt;
-					person.Geburtsadresse = personBearbeitenDialog.Geburtsadresse;
-					person.Geburtsdatum = personBearbeitenDialog.Geburtsdatum;
-					person.Wohnadresse = personBearbeitenDialog.Wohnadresse;
-					person.Beruf = personBearbeitenDialog.Beruf;
-					person.Geschlecht = personBearbeitenDialog.Geschlecht;
-					person.Heiraten = personBearbeitenDialog.Heiraten;
-					person.Mutter = personBearbeitenDialog.Mutter;
-					person.Sterbedatum = personBearbeitenDialog.Sterbedatum;
-					person.Taufdatum = personBearbeitenDialog.Taufdatum;
-					person.Vater = personBearbeitenDialog.Vater;
+					personBearbeitenDialog.PersonUebernehmen(person);
 
 					person.Speichern();
 				}
@@ -1197,18 +1186,7 @@ namespace Genea
 			personBearbeitenDialog.ImExporterSet= imExporterSet;
 			if(personBearbeitenDialog.ShowDialog() == DialogResult.OK)
 			{
-				person.Vorname = personBearbeitenDialog.Vorname;
-				person.NachnameBeiGeburt = personBearbeitenDialog.NachnameBeiGeburt;
-				person.Geburtsadresse = personBearbeitenDialog.Geburtsadresse;
-				person.Geburtsdatum = personBearbeitenDialog.Geburtsdatum;
-				person.Wohnadresse = personBearbeitenDialog.Wohnadresse;
-				person.Beruf = personBearbeitenDialog.Beruf;
-				person.Geschlecht = personBearbeitenDialog.Geschlecht;
-				person.Heiraten = personBearbeitenDialog.Heiraten;
-				person.Mutter = personBearbeitenDialog.Mutter;
-				person.Sterbedatum = personBearbeitenDialog.Sterbedatum;
-				person.Taufdatum = personBearbeitenDialog.Taufdatum;
-				person.Vater = personBearbeitenDialog.Vater;
+				personBearbeitenDialog.PersonUebernehmen(person);
 				person.Speichern();
 			}
 		}

@@ -824,7 +824,7 @@ namespace Genea.Eingabe
 				PBD.Mutter = this.Person;
 			if (PBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				personUebernehmen(PBD, kind);
+				PBD.PersonUebernehmen(kind);
 				// A person not stored yet keeps the child in its list and stores it after itself.
 				if (this.Person.Id != 0)
 					kind.Speichern();
@@ -850,7 +850,7 @@ namespace Genea.Eingabe
 				PBD.ImExporterSet = this.ImExporterSet;
 				if (PBD.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 				{
-					personUebernehmen(PBD, kind);
+					PBD.PersonUebernehmen(kind);
 					kind.Speichern();
 				}
 			}
@@ -877,21 +877,22 @@ namespace Genea.Eingabe
 		}
 
 		/// <summary>
-		/// Copies the dialog's fields into the person.
+		/// Copies the dialog's fields, its marriages included, into the person.
 		/// </summary>
-		private static void personUebernehmen(PersonBearbeitenDialog PBD, Genea.Person P)
+		public void PersonUebernehmen(Genea.Person P)
 		{
-			P.Vorname = PBD.Vorname;
-			P.NachnameBeiGeburt = PBD.NachnameBeiGeburt;
-			P.Geschlecht = PBD.Geschlecht;
-			P.Geburtsdatum = PBD.Geburtsdatum;
-			P.Taufdatum = PBD.Taufdatum;
-			P.Sterbedatum = PBD.Sterbedatum;
-			P.Geburtsadresse = PBD.Geburtsadresse;
-			P.Wohnadresse = PBD.Wohnadresse;
-			P.Beruf = PBD.Beruf;
-			P.Vater = PBD.Vater;
-			P.Mutter = PBD.Mutter;
+			P.Vorname = this.Vorname;
+			P.NachnameBeiGeburt = this.NachnameBeiGeburt;
+			P.Geschlecht = this.Geschlecht;
+			P.Geburtsdatum = this.Geburtsdatum;
+			P.Taufdatum = this.Taufdatum;
+			P.Sterbedatum = this.Sterbedatum;
+			P.Geburtsadresse = this.Geburtsadresse;
+			P.Wohnadresse = this.Wohnadresse;
+			P.Beruf = this.Beruf;
+			P.Vater = this.Vater;
+			P.Mutter = this.Mutter;
+			P.Heiraten = this.Heiraten;
 		}
 	}
 }

@@ -238,18 +238,7 @@ namespace Genea.Eingabe
 					// which the arguments cannot preset.
 					Person P = new Person();
 					P.ImExporterSet = this.ImExporterSet;
-					P.Geburtsadresse = PBF.Geburtsadresse;
-					P.Geburtsdatum = PBF.Geburtsdatum;
-					P.Geschlecht = PBF.Geschlecht;
-					P.Heiraten = PBF.Heiraten;
-					P.Mutter = PBF.Mutter;
-					P.NachnameBeiGeburt = PBF.NachnameBeiGeburt;
-					P.Sterbedatum = PBF.Sterbedatum;
-					P.Taufdatum = PBF.Taufdatum;
-					P.Vater = PBF.Vater;
-					P.Vorname = PBF.Vorname;
-					P.Beruf = PBF.Beruf;
-					P.Wohnadresse = PBF.Wohnadresse;
+					PBF.PersonUebernehmen(P);
 					this.Person = P;
 					if (PersonGeaendert != null)
 						PersonGeaendert(this, new EventArgs());

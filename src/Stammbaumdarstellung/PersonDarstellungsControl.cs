@@ -245,18 +245,7 @@ namespace Genea.Stammbaumdarstellung
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 //PersonInformationsquelle muss dafür sorgen, dass alle Änderungen berücksichtigt werden
-                person.Beruf = dialog.Beruf;
-                person.Geburtsadresse = dialog.Geburtsadresse;
-                person.Geburtsdatum = dialog.Geburtsdatum;
-                person.Geschlecht = dialog.Geschlecht;
-                person.Heiraten = dialog.Heiraten;
-                person.Mutter = dialog.Mutter;
-                person.NachnameBeiGeburt = dialog.NachnameBeiGeburt;
-                person.Sterbedatum = dialog.Sterbedatum;
-                person.Taufdatum = dialog.Taufdatum;
-                person.Vater = dialog.Vater;
-                person.Vorname = dialog.Vorname;
-                person.Wohnadresse = dialog.Wohnadresse;
+                dialog.PersonUebernehmen(person);
             }
             // Speichern runs even when the dialog is cancelled, so the unchanged person is saved
             // too.

@@ -43,10 +43,7 @@ namespace Genea.UnitTest{
 			Assert.AreEqual(1, ((ListView)Testhilfe.Privat(dialog, "kinderAuswahlControl1")).Items.Count);
 
 			// OK, as Gesamte Person > Eingeben saves the person.
-			frau.Vorname = dialog.Vorname;
-			frau.NachnameBeiGeburt = dialog.NachnameBeiGeburt;
-			frau.Geschlecht = dialog.Geschlecht;
-			frau.Heiraten = dialog.Heiraten;
+			dialog.PersonUebernehmen(frau);
 			frau.Speichern();
 			Heirat heirat = (Heirat)frau.Heiraten[0];
 			Testhilfe.CachesLeeren(imExporterSet);
