@@ -156,8 +156,17 @@ namespace Genea.UnitTest{
 			heirat.ImExporterSet = imExporterSet;
 			heirat.Braeutigam = mann;
 			heirat.Braut = frau;
-			heirat.Datum = Datum.UnbekanntesDatum;
+			heirat.Datum = new Datum(1920);
+			heirat.NachnameNachHeiratBraeutigam = "Eingabetest";
+			heirat.NachnameNachHeiratBraut = "Erstname";
 			heirat.Speichern();
+			Heirat zweite = new Heirat();
+			zweite.ImExporterSet = imExporterSet;
+			zweite.Braeutigam = Person.UnbekanntePerson;
+			zweite.Braut = frau;
+			zweite.Datum = new Datum(1930);
+			zweite.NachnameNachHeiratBraut = "Zweitname";
+			zweite.Speichern();
 
 			PersonAuswahlDialog dialog = new PersonAuswahlDialog(imExporterSet);
 			dialog.NachnameBeiGeburt = "Eingabetest";
@@ -168,6 +177,15 @@ namespace Genea.UnitTest{
 			dialog.Partner = Person.UnbekanntePerson;
 			dialog.Geschlecht = Geschlecht.Unbekannt;
 			CollectionAssert.AreEquivalent(new Person[]{ledig, mann, frau}, suchen(dialog));
+			dialog.NachnameBeiGeburt = "";
+			dialog.Nachname = "Zweitname";
+			CollectionAssert.AreEquivalent(new Person[]{frau}, suchen(dialog));
+			dialog.Nachname = "Erstname";
+			CollectionAssert.IsEmpty(suchen(dialog));
+			dialog.Nachname = "Eingabetest";
+			CollectionAssert.AreEquivalent(new Person[]{ledig, mann}, suchen(dialog));
+			dialog.Nachname = "";
+			dialog.NachnameBeiGeburt = "Eingabetest";
 
 			ledig.Geburtsdatum = new Datum(5, 7, 1853);
 			mann.Geburtsdatum = new Datum(1, 1, 1853);
@@ -183,6 +201,7 @@ namespace Genea.UnitTest{
 			CollectionAssert.AreEquivalent(new Person[]{frau}, suchen(dialog));
 			ortExporter.ObjektLoeschen(frau.Wohnadresse.Ort);
 			heirat.Loeschen();
+			zweite.Loeschen();
 			foreach(Person p in new Person[]{ledig, mann, frau})
 				p.Loeschen();
 		}

@@ -125,10 +125,20 @@ namespace Genea.ImExport.Datenbank
             else
                 SQLBefehl += " 1 AND ";
 
-            // Nachname itself is never filtered; only NachnameBeiGeburt maps to the nachname
-            // column.
+            // Nachname is the current surname, as Person.Nachname gives it: that of the latest
+            // marriage on the person's side, else the birth surname in the nachname column.
             if ( Vorlage.Nachname == "" )
                 SQLBefehl += " 1 AND ";
+            else
+            {
+                SQLBefehl += " COALESCE ( ( SELECT IF ( person.geschlecht = ?, h.nachname_nach_heirat_braeutigam, h.nachname_nach_heirat_braut )" +
+                             " FROM heiraten h WHERE ( person.geschlecht = ? AND h.braeutigam_id = person.id ) OR ( person.geschlecht = ? AND h.braut_id = person.id )" +
+                             " ORDER BY h.datum DESC, h.id LIMIT 1 ), person.nachname ) = ? AND ";
+                Parameter.Add ( Geschlecht.Maennlich.ToDBString () );
+                Parameter.Add ( Geschlecht.Maennlich.ToDBString () );
+                Parameter.Add ( Geschlecht.Weiblich.ToDBString () );
+                Parameter.Add ( Vorlage.Nachname );
+            }
 
             if ( Vorlage.NachnameBeiGeburt != "" )
             {
