@@ -57,14 +57,7 @@ namespace Genea.UnitTest{
 		public void TesteHeiratBearbeitenUndAuswaehlen(){
 			Person mann = neuePerson("Hugo", Geschlecht.Maennlich);
 			Person frau = neuePerson("Hilde", Geschlecht.Weiblich);
-			Heirat heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braeutigam = mann;
-			heirat.Braut = frau;
-			heirat.Datum = new Datum(3, 4, 1925);
-			heirat.NachnameNachHeiratBraut = "Verheiratet";
-			heirat.NachnameNachHeiratBraeutigam = "Eingabetest";
-			heirat.Speichern();
+			Heirat heirat = Testhilfe.NeueHeirat(imExporterSet, mann, frau, new Datum(3, 4, 1925), "Verheiratet", "Eingabetest");
 
 			// The partner's marriage list is read again after the save and offered for choice.
 			HeiratsAuswahlDialog auswahl = new HeiratsAuswahlDialog(mann);
@@ -83,13 +76,7 @@ namespace Genea.UnitTest{
 			Assert.AreEqual("Hilde Verheiratet (geb. Eingabetest)", frau.Name);
 
 			// After a later second marriage she bears its surname.
-			Heirat zweite = new Heirat();
-			zweite.ImExporterSet = imExporterSet;
-			zweite.Braeutigam = mann;
-			zweite.Braut = frau;
-			zweite.Datum = new Datum(1930);
-			zweite.NachnameNachHeiratBraut = "Zweitname";
-			zweite.Speichern();
+			Heirat zweite = Testhilfe.NeueHeirat(imExporterSet, mann, frau, new Datum(1930), "Zweitname", null);
 			Assert.AreEqual("Hilde Zweitname (geb. Eingabetest)", frau.Name);
 			zweite.Loeschen();
 			heirat.Loeschen();
@@ -152,21 +139,8 @@ namespace Genea.UnitTest{
 			Person ledig = neuePerson("Ludwig", Geschlecht.Maennlich);
 			Person mann = neuePerson("Max", Geschlecht.Maennlich);
 			Person frau = neuePerson("Mia", Geschlecht.Weiblich);
-			Heirat heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braeutigam = mann;
-			heirat.Braut = frau;
-			heirat.Datum = new Datum(1920);
-			heirat.NachnameNachHeiratBraeutigam = "Eingabetest";
-			heirat.NachnameNachHeiratBraut = "Erstname";
-			heirat.Speichern();
-			Heirat zweite = new Heirat();
-			zweite.ImExporterSet = imExporterSet;
-			zweite.Braeutigam = Person.UnbekanntePerson;
-			zweite.Braut = frau;
-			zweite.Datum = new Datum(1930);
-			zweite.NachnameNachHeiratBraut = "Zweitname";
-			zweite.Speichern();
+			Heirat heirat = Testhilfe.NeueHeirat(imExporterSet, mann, frau, new Datum(1920), "Erstname", "Eingabetest");
+			Heirat zweite = Testhilfe.NeueHeirat(imExporterSet, Person.UnbekanntePerson, frau, new Datum(1930), "Zweitname", null);
 
 			PersonAuswahlDialog dialog = new PersonAuswahlDialog(imExporterSet);
 			dialog.NachnameBeiGeburt = "Eingabetest";

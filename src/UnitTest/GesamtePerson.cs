@@ -60,8 +60,8 @@ namespace Genea.UnitTest{
 		[Category("db-abhaengig")]
 		public void TesteGewaehlteHeiratBearbeiten(){
 			Person mann = neuePerson("Paul", Geschlecht.Maennlich, null);
-			Heirat erste = heiratSpeichern(mann, neuePerson("Petra", Geschlecht.Weiblich, null), 1920);
-			Heirat zweite = heiratSpeichern(mann, neuePerson("Pauline", Geschlecht.Weiblich, null), 1930);
+			Heirat erste = Testhilfe.NeueHeirat(imExporterSet, mann, neuePerson("Petra", Geschlecht.Weiblich, null), new Datum(1920), null, null);
+			Heirat zweite = Testhilfe.NeueHeirat(imExporterSet, mann, neuePerson("Pauline", Geschlecht.Weiblich, null), new Datum(1930), null, null);
 			PersonBearbeitenDialog dialog = new PersonBearbeitenDialog(mann);
 			dialog.ImExporterSet = imExporterSet;
 			dialog.Show();
@@ -89,7 +89,7 @@ namespace Genea.UnitTest{
 		public void TesteHeiratLoeschenUndKindEntfernen(){
 			Person mann = neuePerson("Peter", Geschlecht.Maennlich, null);
 			Person frau = neuePerson("Petra", Geschlecht.Weiblich, null);
-			Heirat heirat = heiratSpeichern(mann, frau, 1920);
+			Heirat heirat = Testhilfe.NeueHeirat(imExporterSet, mann, frau, new Datum(1920), null, null);
 			Person kind = neuePerson("Pia", Geschlecht.Weiblich, frau);
 			Person sohn = Testhilfe.NeuePerson(imExporterSet, "Personentest", "Paulus", Geschlecht.Maennlich, mann, null);
 
@@ -123,16 +123,6 @@ namespace Genea.UnitTest{
 			Testhilfe.Klicken(dialog, "buttonKinderLoeschen_Click");
 			dialog.Close();
 			Assert.AreEqual(Person.UnbekanntePerson, sohn.Vater);
-		}
-
-		private Heirat heiratSpeichern(Person mann, Person frau, int jahr){
-			Heirat heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braut = frau;
-			heirat.Braeutigam = mann;
-			heirat.Datum = new Datum(jahr);
-			heirat.Speichern();
-			return heirat;
 		}
 
 		private Person neuePerson(string vorname, Geschlecht geschlecht, Person mutter){

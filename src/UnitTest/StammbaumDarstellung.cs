@@ -26,12 +26,7 @@ namespace Genea.UnitTest{
 			person = neuePerson("Ich", Geschlecht.Maennlich, vater, mutter);
 			schwester = neuePerson("Schwester", Geschlecht.Weiblich, vater, mutter);
 			halbbruder = neuePerson("Halbbruder", Geschlecht.Maennlich, vater, zweiteFrau);
-			heirat = new Heirat();
-			heirat.ImExporterSet = imExporterSet;
-			heirat.Braeutigam = vater;
-			heirat.Braut = mutter;
-			heirat.Datum = new Datum(9, 10, 1879);
-			heirat.Speichern();
+			heirat = Testhilfe.NeueHeirat(imExporterSet, vater, mutter, new Datum(9, 10, 1879), null, null);
 		}
 
 		[OneTimeTearDown]

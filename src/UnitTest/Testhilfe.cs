@@ -27,6 +27,21 @@ namespace Genea.UnitTest{
 		}
 
 		/// <summary>
+		/// Saves a marriage through the program's wiring; a surname left null stays unset.
+		/// </summary>
+		public static Heirat NeueHeirat(ImExporterSet set, Person braeutigam, Person braut, Datum datum, string nachnameBraut, string nachnameBraeutigam){
+			Heirat heirat = new Heirat();
+			heirat.ImExporterSet = set;
+			heirat.Braeutigam = braeutigam;
+			heirat.Braut = braut;
+			heirat.Datum = datum;
+			heirat.NachnameNachHeiratBraut = nachnameBraut;
+			heirat.NachnameNachHeiratBraeutigam = nachnameBraeutigam;
+			heirat.Speichern();
+			return heirat;
+		}
+
+		/// <summary>
 		/// Deletes every stored person with this birth name, also those a failed run left behind.
 		/// </summary>
 		public static void PersonenLoeschen(ImExporterSet set, string nachname){
