@@ -78,6 +78,7 @@ namespace Genea
 		{
 
 			Adresse adressRef = obj as Adresse;
+			if(adressRef == null)return false;
 			// Only the argument is checked against the unknown address, so a.Equals(b) and
 			// b.Equals(a) can give different results.
 			if(adressRef == unbekannteAdresse)return true;

@@ -123,9 +123,8 @@ namespace Genea{
 		/// </summary>
 		public override bool Equals(Object D)
 		{
-			if(D==null)throw new NullReferenceException();
 			Datum datRef = D as Datum;
-			if(datRef == null)throw new ArgumentException("1. Parameter muss vom Typ Datum sein");
+			if(datRef == null)return false;
 
 			// A 0 in the year, month or day matches anything, so 0.0.1990 equals 5.3.1990.
 			if(this.Jahr == datRef.Jahr || this.Jahr == 0 || datRef.Jahr == 0)if(this.Monat == datRef.Monat || this.Monat == 0 || datRef.Monat == 0)if(this.Tag == datRef.Tag || this.Tag == 0 || datRef.Tag == 0)return true;
@@ -173,8 +172,8 @@ namespace Genea{
 		/// Prüft, ob das D1 größer als D2 ist.
 		/// </summary>
 		public static bool operator > (Datum D1, Datum D2){
-			// Equal dates also count as greater, because this is only the negation of less than.
-			return !(D1 < D2);
+			// D1 is later when D2 is earlier than D1, so equal or incomparable dates are not greater.
+			return D2 < D1;
 		}
 		public override string ToString(){
 			// The == operator here compares references, so only the shared unknown date prints

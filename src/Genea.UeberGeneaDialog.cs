@@ -43,10 +43,11 @@ namespace Genea
         {
             InitializeComponent();
             // The licence is read from a relative path, so the dialog depends on the working
-            // directory and throws when the file is missing; the reader is never closed.
+            // directory and throws when the file is missing.
             System.IO.FileInfo fileInfo = new System.IO.FileInfo("LICENSE.txt");
             System.IO.StreamReader reader = new System.IO.StreamReader(fileInfo.OpenRead());
             textBoxGPLText.Text = reader.ReadToEnd();
+            reader.Close();
         }
         #endregion
 

@@ -879,8 +879,8 @@ namespace Genea
 		}
 
 		/// <summary>
-		/// Edits an existing person's birth data. If the data source is unavailable,
-		/// QuelleNichtVerfuegbarException is swallowed and the edit is silently dropped.
+		/// Edits an existing person's birth data. If the data source is unavailable, no person can
+		/// be chosen and a message says so.
 		/// </summary>
 		private void menuItemPersonendatenGebBearbeiten_Click(object sender, System.EventArgs e)
 		
@@ -914,7 +914,9 @@ namespace Genea
 			}
 			}
 			catch(QuelleNichtVerfuegbarException e1)
-			{}
+			{
+				MessageBox.Show(datenbankStatusTexte[ConnectionState.Closed].ToString());
+			}
 			
 		}
 
@@ -1011,7 +1013,9 @@ namespace Genea
 			}
 
 			catch(QuelleNichtVerfuegbarException e1)
-			{}
+			{
+				MessageBox.Show(datenbankStatusTexte[ConnectionState.Closed].ToString());
+			}
 		}
 
 		private void menuItemPersonendatenSterbeEingeben_Click(object sender, System.EventArgs e)
@@ -1073,7 +1077,9 @@ namespace Genea
 			}
 
 			catch(QuelleNichtVerfuegbarException e1)
-			{}
+			{
+				MessageBox.Show(datenbankStatusTexte[ConnectionState.Closed].ToString());
+			}
 		}
 
 		/// <summary>
@@ -1149,7 +1155,9 @@ namespace Genea
 			}
 
 			catch(QuelleNichtVerfuegbarException e1)
-			{}
+			{
+				MessageBox.Show(datenbankStatusTexte[ConnectionState.Closed].ToString());
+			}
 		}
 
 		private void menuItemStammbaumSpeichernGEDCOM_Click(object sender, System.EventArgs e)
@@ -1187,7 +1195,11 @@ namespace Genea
 			if(personBearbeitenDialog.ShowDialog() == DialogResult.OK)
 			{
 				personBearbeitenDialog.PersonUebernehmen(person);
-				person.Speichern();
+				// Without a database the person waits in the offline list, as in the other entries.
+				if(personExporter.QuelleIstVerfuegbar)
+					person.Speichern();
+				else
+					personTransaktionsExpoter.ObjektSpeichern(person);
 			}
 		}
 
@@ -1211,7 +1223,9 @@ namespace Genea
 			}
 
 			catch(QuelleNichtVerfuegbarException e1)
-			{}
+			{
+				MessageBox.Show(datenbankStatusTexte[ConnectionState.Closed].ToString());
+			}
 
 		}
 

@@ -182,6 +182,8 @@ namespace Genea
 		public override bool Equals(object obj)
 		{
 			Heirat Heirat = obj as Heirat;
+			if (Heirat == null)
+				return false;
 			// The persons and the date are compared with ==, not Equals. Reading Braut or
 			// Braeutigam may load persons for both marriages.
 			return (this.Braut == Heirat.Braut &&

@@ -36,7 +36,8 @@ namespace Genea
 			{ 
 				Ort ortTemp =  ImExporterSet.OrtImporter.LadeObjekt(PLZ) as Ort;
 				this.PLZ = PLZ;
-				Name = ortTemp.Name;
+				// A postcode the importer does not hold keeps an empty name.
+				Name = ortTemp != null ? ortTemp.Name : "";
 			}
 			else
 			{

@@ -554,6 +554,8 @@ namespace Genea
         public override bool Equals(object obj)
         {
             Person p = obj as Person;
+            if (p == null)
+                return false;
 
             if (this.NachnameBeiGeburt == p.NachnameBeiGeburt || this.NachnameBeiGeburt == "" || p.NachnameBeiGeburt == "")
                 if (this.Vorname == p.Vorname || this.Vorname == "" || p.Vorname == "")

@@ -165,6 +165,7 @@ namespace Genea
 			this.checkBoxHalbgeschwisterAnzeigen.Size = new System.Drawing.Size(264, 24);
 			this.checkBoxHalbgeschwisterAnzeigen.TabIndex = 2;
 			this.checkBoxHalbgeschwisterAnzeigen.Text = "Halbgeschwister im Stammbaum anzeigen";
+			this.checkBoxHalbgeschwisterAnzeigen.Enabled = false;
 			// 
 			// buttonOk
 			// 

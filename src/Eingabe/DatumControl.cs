@@ -80,8 +80,9 @@ namespace Genea.Eingabe
 				else
 				{
 					// This calls the setter again with UnbekanntesDatum. That inner call already
-					// raises DatumGeaendert, so assigning null raises the event twice.
+					// raises DatumGeaendert, so this one returns without raising it again.
 					this.Datum = Datum.UnbekanntesDatum;
+					return;
 				}
 
 				// Event feuern

@@ -86,9 +86,12 @@ namespace Genea.Eingabe
 			set
 			{
 				// Null is replaced by Genea.Person.UnbekanntePerson through a second pass of this
-				// setter, so a null is not stored directly.
+				// setter, so a null is not stored directly; that pass raises PersonGeaendert.
 				if (value == null)
+				{
 					this.Person = Genea.Person.UnbekanntePerson;
+					return;
+				}
 				else
 				{
 					// The text box is disabled, so its text changes only through this setter.

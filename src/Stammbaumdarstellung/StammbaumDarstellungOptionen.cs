@@ -265,10 +265,9 @@ namespace Genea.Stammbaumdarstellung
 		{
 			StammbaumDarstellungOptionen SDO = obj as StammbaumDarstellungOptionen;
 
-			// Any object that is not a StammbaumDarstellungOptionen, including null, throws
-			// InvalidCastException instead of returning false.
+			// Any object that is not a StammbaumDarstellungOptionen, including null, is not equal.
 			if(SDO == null)
-				throw new InvalidCastException();
+				return false;
 
 			// Only the ten display flags are compared. Two sets with different names but the same
 			// flags count as equal, which is how the selection control finds the preset matching

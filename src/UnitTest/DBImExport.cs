@@ -95,7 +95,7 @@ namespace Genea.UnitTest{
 
 		/// <summary>
 		/// A stored family read back after a restart: parents, birthplace name, full siblings and
-		/// a half-sibling through the father.
+		/// a half-sibling through the father; the father is found by both his marriages.
 		/// </summary>
 		[Test]
 		[Category("db-abhaengig")]
@@ -111,8 +111,16 @@ namespace Genea.UnitTest{
 			kind.Speichern();
 			Person bruder = neuePerson("Bernd", Geschlecht.Maennlich, vater, mutter);
 			Person halbschwester = neuePerson("Hanna", Geschlecht.Weiblich, vater, zweiteFrau);
+			Heirat ersteHeirat = Testhilfe.NeueHeirat(imExporterSet, vater, mutter, new Datum(1, 5, 1950), null, null);
+			Heirat zweiteHeirat = Testhilfe.NeueHeirat(imExporterSet, vater, zweiteFrau, new Datum(1, 5, 1960), null, null);
 
 			Testhilfe.CachesLeeren(imExporterSet);
+			Person vorlage = new Person();
+			vorlage.ImExporterSet = imExporterSet;
+			vorlage.Vorname = "Fritz";
+			vorlage.Geschlecht = Geschlecht.Maennlich;
+			vorlage.Heiraten = new System.Collections.ArrayList{ersteHeirat, zweiteHeirat};
+			Assert.AreEqual(1, personImporter.LadeAehnlicheObjekte(vorlage).Count);
 			Person geladen = (Person)personImporter.LadeObjekt(kind.Id);
 			Assert.AreEqual("Fritz", geladen.Vater.Vorname);
 			Assert.AreEqual("Frieda", geladen.Mutter.Vorname);
@@ -123,6 +131,8 @@ namespace Genea.UnitTest{
 			Assert.AreEqual(1, geladen.Halbgeschwister.Count);
 			Assert.AreEqual(halbschwester.Id, ((Person)geladen.Halbgeschwister[0]).Id);
 
+			ersteHeirat.Loeschen();
+			zweiteHeirat.Loeschen();
 			foreach(Person p in new Person[]{halbschwester, bruder, kind, zweiteFrau, mutter, vater})
 				p.Loeschen();
 			ortExporter.ObjektLoeschen(ort);

@@ -91,7 +91,8 @@ namespace Genea.UnitTest{
 
 		/// <summary>
 		/// Geburts- / Taufdaten > Eingeben without a database: a mother entered by hand waits in
-		/// the offline list before her child, so the child is stored with her id.
+		/// the offline list before her child, so the child is stored with her id. A whole person
+		/// entered without a database waits there too.
 		/// </summary>
 		[Test]
 		[Category("db-abhaengig")]
@@ -109,12 +110,19 @@ namespace Genea.UnitTest{
 				dialog.DialogResult = DialogResult.OK;
 			});
 			Testhilfe.Klicken(this, "menuItemPersonendatenGebEingeben_Click");
+			Testhilfe.Bedienen<PersonBearbeitenDialog>(dialog => {
+				dialog.Vorname = "Paula";
+				dialog.DialogResult = DialogResult.OK;
+			});
+			Testhilfe.Klicken(this, "menuItemPersonendatenPersonEingeben_Click");
 			einstellungen["db-passwort"] = passwort;
 			neuVerbinden();
 
 			ArrayList liste = (ArrayList)Testhilfe.Privat(this, "personTransaktionen");
-			Assert.AreEqual(2, liste.Count);
+			Assert.AreEqual(3, liste.Count);
 			Assert.AreSame(mutter, liste[0]);
+			Assert.AreEqual("Paula", ((Person)liste[2]).Vorname);
+			liste.RemoveAt(2);
 			foreach(Person person in liste)
 				person.Speichern();
 			Person kind = (Person)liste[1];

@@ -42,6 +42,8 @@ namespace Genea.UnitTest{
 			// A birth date is written day first; a birthplace without a date still gets BIRT.
 			person.Geburtsdatum = new Datum(12, 9, 1978);
 			person.Vater.Geburtsadresse = new Adresse(Ort.UnbekannterOrt, "Beispielgasse 1");
+			// Only the year known gives a GEDCOM period.
+			person.Sterbedatum = new Datum(0, 0, 2000);
 			// Wrapping an array of three nulls gives a list of size 3, so the indexed assignments
 			// below are valid.
 			person.Kinder = new ArrayList(new Person[3]);

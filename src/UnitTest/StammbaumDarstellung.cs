@@ -120,7 +120,7 @@ namespace Genea.UnitTest{
 			Assert.AreEqual(2, anzahl(datei, "@ FAM"));
 			StringAssert.IsMatch("0 @F[12]@ FAM\n1 HUSB @" + vater.Id + "@\n1 WIFE @" + mutter.Id + "@\n", datei.Replace("\r", ""));
 			StringAssert.Contains("1 CHIL @" + schwester.Id + "@", datei);
-			StringAssert.Contains("1 MARR\n2 DATE 9 10 1879\n", datei.Replace("\r", ""));
+			StringAssert.Contains("1 MARR\n2 DATE 9 OCT 1879\n", datei.Replace("\r", ""));
 			StringAssert.EndsWith("0 TRLR", datei.Trim());
 
 			// Without siblings the sister has no record, so no family names her.

@@ -46,13 +46,14 @@ namespace Genea.ImExport.ArrayList
 			foreach ( ISpeicherbar spb in objekte )
 			{
 				if ( spb.Id == O.Id && ( O.Id != 0 || spb == O ) )
-					return (0);
+					return O.Id;
 			}
 
-			// Returns 0 when the Id is already present, without replacing the stored entry.
+			// Like every exporter, returns the object's Id, which the callers keep; an entry
+			// already present is not replaced.
 			this.objekte.Add( O );
 
-			return (1);
+			return O.Id;
 		}
 
 		/// <summary>

@@ -108,9 +108,9 @@ namespace Genea.ImExport.Datenbank
 
         public override ISpeicherbar LadeObjekt ( Int64 Id )
         {
-            // Id 0 means no marriage; the return value is the unknown place object, not a Heirat.
+            // Id 0 means no marriage, so the unknown marriage is returned.
             if ( Id == 0 )
-                return Ort.UnbekannterOrt;
+                return Heirat.UnbekannteHeirat;
 
             Hashtable.ObjektHashtableImporter hashtableImporter = new Hashtable.ObjektHashtableImporter ( objekte );
             ISpeicherbar ersterVersuch = hashtableImporter.LadeObjekt ( Id );

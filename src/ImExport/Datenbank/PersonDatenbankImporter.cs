@@ -88,10 +88,9 @@ namespace Genea.ImExport.Datenbank
                     SQLBefehl += " heiraten.braeutigam_id = person.id ";
                     foreach ( Heirat h in Vorlage.Heiraten )
                     {
-                        // All spouse conditions apply to the same joined row, so with two or more
-                        // marriages, distinct spouse ids cannot all match and the query returns no
-                        // database rows.
-                        SQLBefehl += " AND heiraten.braut_id = ?";
+                        // Each spouse is looked for in a marriage of its own, so a person married
+                        // to every spouse of the template is found.
+                        SQLBefehl += " AND EXISTS ( SELECT 1 FROM heiraten h WHERE h.braeutigam_id = person.id AND h.braut_id = ? )";
                         Parameter.Add ( h.Braut.Id );
                     }
                 }
@@ -100,7 +99,7 @@ namespace Genea.ImExport.Datenbank
                     SQLBefehl += " heiraten.braut_id = person.id ";
                     foreach ( Heirat h in Vorlage.Heiraten )
                     {
-                        SQLBefehl += " AND heiraten.braeutigam_id = ?";
+                        SQLBefehl += " AND EXISTS ( SELECT 1 FROM heiraten h WHERE h.braut_id = person.id AND h.braeutigam_id = ? )";
                         Parameter.Add ( h.Braeutigam.Id );
                     }
                 }

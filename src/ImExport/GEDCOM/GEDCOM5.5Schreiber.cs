@@ -22,6 +22,10 @@ namespace Genea.ImExport.GEDCOM
 		/// </summary>
 		private Hashtable geschriebenePersonen = new Hashtable();
 		private int familien = 0;
+		/// <summary>
+		/// The GEDCOM month names, January first.
+		/// </summary>
+		private static readonly string[] monate = {"JAN", "FEB", "MAR", "APR", "MAY", "JUN", "JUL", "AUG", "SEP", "OCT", "NOV", "DEC"};
 
 
 		public GEDCOM5_5Schreiber(FileInfo file, GEDCOMOptionen exportOptionen)
@@ -40,13 +44,19 @@ namespace Genea.ImExport.GEDCOM
 
 
 		/// <summary>
-		/// The finalizer only flushes if the writer is still reachable; call schlieszeDatei
-		/// explicitly or buffered lines may be lost.
+		/// Call schlieszeDatei explicitly or buffered lines may be lost: the file stream may be
+		/// finalized before the writer, and then the finalizer cannot write them any more.
 		/// </summary>
 		~GEDCOM5_5Schreiber()
 		{
-			if (stream != null)
-				schlieszeDatei();
+			try
+			{
+				if (stream != null)
+					schlieszeDatei();
+			}
+			catch (ObjectDisposedException)
+			{
+			}
 		}
 
 
@@ -105,15 +115,10 @@ namespace Genea.ImExport.GEDCOM
 			schreibeZeile (2, "DATA", "Tauf-, Heirats- und Sterbebücher");
 			schreibeZeile (3, "COPR", "Die Daten bleiben geistiges Eigentum des jeweiligen Erstellers.");
 			schreibeZeile (1, "DEST", "ANSTFILE");
-			// Day, month and year are separated by spaces and not zero-padded, e.g. "5 3 2024".
-			// Each Now is read separately, so a midnight rollover can mix two dates.
-			schreibeZeile (1, "DATE", System.DateTime.Now.Day + " "
-                                                + System.DateTime.Now.Month + " "
-                                                + System.DateTime.Now.Year);
-			schreibeZeile (2, "TIME", System.DateTime.Now.Hour + " "
-                                              + System.DateTime.Now.Minute + " "
-                                              + System.DateTime.Now.Second + " "
-                                              + System.DateTime.Now.Millisecond);
+			// The export time in GEDCOM form, e.g. "5 MAR 2024" and "14:03:09", read once.
+			System.DateTime jetzt = System.DateTime.Now;
+			schreibeZeile (1, "DATE", jetzt.Day + " " + monate[jetzt.Month - 1] + " " + jetzt.Year);
+			schreibeZeile (2, "TIME", jetzt.ToString ("HH:mm:ss"));
 			schreibeZeile (1, "SUBM");
 			schreibeZeile (2, "NAME", "Musterkirchspiel Beispielstadt");
 			schreibeZeile (1, "GEDC");
@@ -170,13 +175,13 @@ namespace Genea.ImExport.GEDCOM
             
 			// Geschlecht in die Datei schreiben:
 			if (person.Geschlecht == Geschlecht.Maennlich)
-				schreibeZeile (1, "SEX", "m");
+				schreibeZeile (1, "SEX", "M");
 
 			if (person.Geschlecht == Geschlecht.Weiblich)
-				schreibeZeile (1, "SEX", "f");
+				schreibeZeile (1, "SEX", "F");
 
 			if (person.Geschlecht == Geschlecht.Unbekannt)
-				schreibeZeile (1, "SEX", "u");
+				schreibeZeile (1, "SEX", "U");
 
 			// Geburtsdatum und -ort in die Datei schreiben:
 			// BIRT is written with a known date or a known birthplace, DATE only with a known date.
@@ -235,8 +240,8 @@ namespace Genea.ImExport.GEDCOM
 		}
         
 		/// <summary>
-		/// Turns out-of-range parts into a range. Year 1890, month 0, day 0 gives 1 1 1890 to 31 12
-		/// 1890.
+		/// Turns out-of-range parts into a range. Year 1890, month 0, day 0 gives FROM 1 JAN 1890 TO
+		/// 31 DEC 1890.
 		/// </summary>
 		private void schreibeDatum (int level, Datum datum)
 		{
@@ -277,12 +282,12 @@ namespace Genea.ImExport.GEDCOM
 				}
 			}
 
-			// Exact dates and ranges are written day first, e.g. "3 5 1890".
+			// Exact dates and ranges are written day first with the month's name, e.g. "3 MAY 1890".
 			if (untergrenze.Equals (obergrenze))
-				schreibeZeile (level, "DATE", datum.Tag + " " + datum.Monat + " " + datum.Jahr);
+				schreibeZeile (level, "DATE", datum.Tag + " " + monate[datum.Monat - 1] + " " + datum.Jahr);
 			else
-				schreibeZeile (level, "DATE", "from " + untergrenze.Tag + " " + untergrenze.Monat + " " + untergrenze.Jahr +
-					" to " + obergrenze.Tag + " " + obergrenze.Monat + " " + obergrenze.Jahr);
+				schreibeZeile (level, "DATE", "FROM " + untergrenze.Tag + " " + monate[untergrenze.Monat - 1] + " " + untergrenze.Jahr +
+					" TO " + obergrenze.Tag + " " + monate[obergrenze.Monat - 1] + " " + obergrenze.Jahr);
 		}
 
 
