@@ -100,7 +100,7 @@ namespace Genea{
 
 		public static Datum Heute {
 			get{
-				return (Datum)DateTime.Today;
+				return DateTime.Today;
 			}
 		}
 

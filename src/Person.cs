@@ -76,8 +76,6 @@ namespace Genea
             this.Vorname = ImportPerson.Vorname;
             wohnortId = ImportPerson.Wohnadresse.Ort.PLZ;
             wohnAnschrift = ImportPerson.wohnadresse.Anschrift;
-            this.wohnortId = ImportPerson.Wohnadresse.Ort.PLZ;
-            this.geburtsortId = ImportPerson.Geburtsadresse.Ort.PLZ;
         }
 
         #endregion
