@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace Genea.Eingabe
 {
 	/// <summary>
-	/// Summary description for GetrimmteTextBox.
+	/// Summary description for GetrimmteAlphaTextBox.
 	/// </summary>
 	public class GetrimmteAlphaTextBox : TextBox
 	{
