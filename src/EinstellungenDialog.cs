@@ -66,7 +66,7 @@ namespace Genea
 				string[] erg = new string[einstellungenControls.Keys.Count];
 				int i = 0;
 				foreach (string k in einstellungenControls.Keys)
-					erg[i++] = k.ToString();
+					erg[i++] = k;
 				return erg;
 			}
 		}

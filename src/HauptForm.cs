@@ -104,7 +104,7 @@ namespace Genea
 
 		private ObjektExporter heiratTransaktionsExporter;
 		private ObjektExporter ortTransaktionsExporter;
-		private ObjektExporter personTransaktionsExpoter;
+		private ObjektExporter personTransaktionsExporter;
 		protected ImporterSet importerSet;
 		protected ExporterSet exporterSet;
 		protected ImExporterSet imExporterSet;
@@ -197,7 +197,7 @@ namespace Genea
 
 			heiratTransaktionsExporter = new ObjektArrayListExporter(heiratTransaktionen);
 			ortTransaktionsExporter = new ObjektArrayListExporter(ortTransaktionen);
-			personTransaktionsExpoter = new ObjektArrayListExporter(personTransaktionen);
+			personTransaktionsExporter = new ObjektArrayListExporter(personTransaktionen);
 
 			stammbaumDarstellungenVoreinstellungen = new System.Collections.ArrayList();
 
@@ -867,8 +867,8 @@ namespace Genea
 						// A parent entered by hand waits in the list before its child.
 						foreach(Person elternteil in new Person[]{person.Vater, person.Mutter})
 							if(elternteil != Person.UnbekanntePerson && elternteil.Id == 0)
-								personTransaktionsExpoter.ObjektSpeichern(elternteil);
-						personTransaktionsExpoter.ObjektSpeichern(person);  
+								personTransaktionsExporter.ObjektSpeichern(elternteil);
+						personTransaktionsExporter.ObjektSpeichern(person);  
 
 					}
 				}
@@ -953,7 +953,7 @@ namespace Genea
 						if(personExporter.QuelleIstVerfuegbar)
 							heirat.Braut.Speichern();
 						else
-							personTransaktionsExpoter.ObjektSpeichern(heirat.Braut);
+							personTransaktionsExporter.ObjektSpeichern(heirat.Braut);
 					}
 
 					if(heirat.Braeutigam != Person.UnbekanntePerson)
@@ -962,7 +962,7 @@ namespace Genea
 						if(personExporter.QuelleIstVerfuegbar)
 							heirat.Braeutigam.Speichern();
 						else
-							personTransaktionsExpoter.ObjektSpeichern(heirat.Braeutigam);
+							personTransaktionsExporter.ObjektSpeichern(heirat.Braeutigam);
 					}
 				}
 
@@ -1041,7 +1041,7 @@ namespace Genea
 					if(personExporter.QuelleIstVerfuegbar)
 						person.Speichern();
 					else
-						personTransaktionsExpoter.ObjektSpeichern(person);  
+						personTransaktionsExporter.ObjektSpeichern(person);  
 				}
 
 			} while(result == DialogResult.OK);
@@ -1054,9 +1054,6 @@ namespace Genea
 			{
 
 				PersonAuswahlDialog personAuswahlDialog = new PersonAuswahlDialog(imExporterSet);
-				personAuswahlDialog.ZeigeUnbekanntePerson = false;
-
-
 				personAuswahlDialog.ZeigeUnbekanntePerson = false;
 
 			if(personAuswahlDialog.ShowDialog() == DialogResult.OK)
@@ -1093,7 +1090,7 @@ namespace Genea
 			//beim EinstellungsDialog werden die Einstellungen von denen die nicht global sind wie die optionen gesetzt
 			foreach(String key in this.einstellungen.Keys)
 				if(!key.StartsWith("option-"))
-					einstellungenDialog.SetEinstellung(key, einstellungen[key].ToString()); // die Einstellunham sind staings in der config.xml
+					einstellungenDialog.SetEinstellung(key, einstellungen[key].ToString()); // die Einstellungen sind strings in der config.xml
 
 			if(einstellungenDialog.ShowDialog() == DialogResult.OK)
 			{
@@ -1199,7 +1196,7 @@ namespace Genea
 				if(personExporter.QuelleIstVerfuegbar)
 					person.Speichern();
 				else
-					personTransaktionsExpoter.ObjektSpeichern(person);
+					personTransaktionsExporter.ObjektSpeichern(person);
 			}
 		}
 
