@@ -14,7 +14,7 @@ namespace Genea.ImExport.Datenbank
     {
         public HeiratDatenbankImporter ( OdbcConnection Verbindung, System.Collections.Hashtable Heiraten ) : base ( Verbindung, Heiraten ) { }
 
-        #region RedIDD
+        #region ObjektImporter-Mitglieder
 
         /// <summary>
         /// Returns cached matches plus database rows matching the template; rows not yet cached are

@@ -14,7 +14,7 @@ namespace Genea.ImExport.Datenbank
     {
         public PersonDatenbankImporter ( OdbcConnection Verbindung, System.Collections.Hashtable Personen ) : base ( Verbindung, Personen ) { }
 
-        #region RedIDD
+        #region ObjektImporter-Mitglieder
 
         /// <summary>
         /// Finds people matching every set field of the template; empty strings, unknown dates,

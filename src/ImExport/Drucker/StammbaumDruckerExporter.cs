@@ -11,7 +11,7 @@ namespace Genea.ImExport.Drucker
     {
         public StammbaumDruckerExporter () { }
 
-        #region RedIDD
+        #region ObjektExporter-Mitglieder
 
         public override Int64 ObjektSpeichern ( ISpeicherbar O )
         {
