@@ -177,7 +177,7 @@ namespace Genea.Stammbaumerstellung
 		/// Gibt ein Array dieser Familien zurück, die mit dem letzten durchlauf der
 		/// Traversion gefunden worden sind
 		/// </summary>
-		public Familie[] GefundeFamilien
+		public Familie[] GefundeneFamilien
 		{
 			get
 			{
@@ -375,8 +375,7 @@ namespace Genea.Stammbaumerstellung
 			p.Vater=Vater;
 			p.Mutter=Mutter;
 			
-			ArrayList aehnlichKinder=ImporterSet.PersonImporter.LadeAehnlicheObjekte(p);
-			return aehnlichKinder;
+			return ImporterSet.PersonImporter.LadeAehnlicheObjekte(p);
 		}
 
 		private void StammbaumTraversion_PersonGefunden(object sender, PersonGefundenEventArgs e)

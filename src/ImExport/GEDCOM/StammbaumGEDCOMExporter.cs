@@ -57,7 +57,7 @@ namespace Genea.ImExport.GEDCOM
 			traversion.NeuePersonGefunden += new PersonGefundenEventHandler (traversion_PersonGefunden);
 			traversion.Start();
 
-			foreach (Familie familie in traversion.GefundeFamilien)
+			foreach (Familie familie in traversion.GefundeneFamilien)
 			{
 				schreiber.schreibeFamilie (familie.Vater, familie.Mutter, familie.Kinder);
 			}
